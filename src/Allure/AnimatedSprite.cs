@@ -262,7 +262,7 @@ namespace Allure
             allFramesList.Add(Vector2.Zero);
         }
 
-        public virtual void Update(GameTime gameTime)
+        public override void Update(GameTime gameTime)
         {
             if (IsAnimating == true)
             {

@@ -46,7 +46,7 @@ namespace Allure
 
 
         public Boss(Texture2D texture, Vector2 position, float speed, int health, EnemyType type)
-            : base(texture, position, false)
+            : base(texture, position, false, null)
         {
             // A boss starts alive but cannot take damage. UpdateBoss turns damage on once children
             // is empty.

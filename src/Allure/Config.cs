@@ -45,6 +45,7 @@ namespace Allure
         /// 1280x720, the same size the intro video is drawn at.
         /// </summary>
         public static Rectangle screenRectangle = new Rectangle(0, 0, 1280, 720);
+        public static int gameWidth = screenRectangle.Width, gameHeight = screenRectangle.Height;
         #endregion
         #region Game Play
         public static Vector2 sixtyFour = new Vector2(64, 64);

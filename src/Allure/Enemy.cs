@@ -463,7 +463,7 @@ namespace Allure
                         PowerupSpawner.SpawnCoin(Position, (int)(maxHealth / 10));
                     }
 
-                    if ((GameSetup.StateManager.currentGameMode == GameMode.Arcade) && WeaponPowerup != WeaponPowerupType.NONE)
+                    if ((GameSetup.StateManager.currentGameMode == GameMode.Arcade) && WeaponPowerup != WeaponPowerupType.None)
                     {
                         PowerupSpawner.SpawnWeaponPowerup(WeaponPowerup, Position);
                     }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Xml.Serialization;
-using Allure.GlobalEntities;
 using GameSetup;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;

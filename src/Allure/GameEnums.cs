@@ -159,7 +159,8 @@ namespace Allure
         StrikeTankBoss,
         LukaBoss,
         TankBoss2,
-        StrikeJetBoss2
+        StrikeJetBoss2,
+        Diver, GoldCarrier, GoldSkimmer, GoldTri, Skimmer, Tri, GoldBuzz, BlueDB, rShipFlipped_f2
     }
 
     /// <summary>

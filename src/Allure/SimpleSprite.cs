@@ -48,6 +48,11 @@ public class SimpleSprite
         this.source = new Rectangle(0, 0, Texture2.Width, Texture2.Height);
     }
 
+	public SimpleSprite(Texture2D texture, Vector2 position)
+		: this(texture, position, 1f, Color.White, 0f)
+	{
+	}
+
 	
 
 	public virtual void Update(GameTime gameTime)

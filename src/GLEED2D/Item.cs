@@ -74,6 +74,7 @@ namespace GLEED2D
 
         public string asset_name;
 
+        [XmlIgnore]
         public Texture2D texture;
 
         public Vector2 Origin;

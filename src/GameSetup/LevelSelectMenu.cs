@@ -128,7 +128,7 @@ namespace GameSetup
                     }
                     else
                     {
-                        if (StateManager.currentGameMode == GameMode.Story)
+                        if (StateManager.currentGameMode == GameMode.Campaign)
                         {
                             if (canPlayLevel)
                             {

@@ -55,7 +55,7 @@ namespace GameSetup
             game = _game;
 
             // Setup menus
-            if (currentGameMode == GameMode.StoryMode)
+            if (currentGameMode == GameMode.Campaign)
             { 
                 // Story mode offers the shop; other modes get only Continue and Main Menu.
                 menuItems = new string[] { 
@@ -114,7 +114,7 @@ namespace GameSetup
                 StateManager.ChangeState(GameState.MainMenu);
             }
 
-            if (currentGameMode == GameMode.StoryMode)
+            if (currentGameMode == GameMode.Campaign)
             {
                 showShop = true;
             }
@@ -197,7 +197,7 @@ namespace GameSetup
 
             Vector2 Pos = new Vector2(150, 360);
             int spacing =50;
-if(currentGameMode==GameMode.StoryMode||currentGameMode==GameMode.Arcade)
+if(currentGameMode==GameMode.Campaign||currentGameMode==GameMode.Arcade)
 {
     if (!showMenuItems)
     {
@@ -211,8 +211,8 @@ if(currentGameMode==GameMode.StoryMode||currentGameMode==GameMode.Arcade)
             Config.enemiesKilledInRound.ToString() + '/' + Config.enemiesInRound.ToString(),
             (accuracy.ToString().Split('.')[0])+'%',
             (((float)Config.enemiesKilledInRound/(float)Config.enemiesInRound)*100).ToString().Split('.')[0]+'%',
-            currentGameMode==Allure.GameMode.StoryMode? Config.moneyCollectedInRound.ToString() : Config.highScore.ToString(),
-            currentGameMode==Allure.GameMode.StoryMode? bonusAmount.ToString() : Config.levelScore.ToString()
+            currentGameMode==Allure.GameMode.Campaign? Config.moneyCollectedInRound.ToString() : Config.highScore.ToString(),
+            currentGameMode==Allure.GameMode.Campaign? bonusAmount.ToString() : Config.levelScore.ToString()
         };
 
         for (int cnt = 0; cnt < displayItems.Count(); cnt++)
@@ -231,7 +231,7 @@ if(currentGameMode==GameMode.StoryMode||currentGameMode==GameMode.Arcade)
     {
         for (int cnt = 0; cnt < menuItems.Count(); cnt++)
         {
-            if (currentGameMode == Allure.GameMode.StoryMode)
+            if (currentGameMode == Allure.GameMode.Campaign)
             {
                 // Story mode shifts the list up one row, so the second item sits at Pos.Y.
                 spriteBatch.DrawString(Fonts.kootenLarge, menuItems[cnt], new Vector2(Pos.X, Pos.Y + ((cnt-1) * 100)), cnt == selectedItem ? SelColor : nonSelectedColor);

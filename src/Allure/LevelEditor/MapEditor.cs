@@ -18,7 +18,7 @@ namespace Allure.LevelEditor
     {
         private GraphicsDeviceManager graphics;
         private ContentManager Content;
-        private SpriteBatch spriteBatch;
+        private CustomSpriteBatch spriteBatch;
         public static Vector2 ScreenSize = new Vector2(1280, 720);
         
         
@@ -143,7 +143,7 @@ namespace Allure.LevelEditor
             // Create a new SpriteBatch, which can be used to draw textures.
             Content = new ContentManager(Game.Services);
             Content.RootDirectory = "Content";
-            spriteBatch = new SpriteBatch(GraphicsDevice);
+            spriteBatch = new CustomSpriteBatch(GraphicsDevice);
             // Fonts come from the game's content manager while editor assets use this component's
             // own one.
             Fonts.LoadFonts(Game.Content, 1280);

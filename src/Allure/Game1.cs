@@ -125,6 +125,7 @@ namespace Allure
 
 
             AudioContent.Load(Content);
+            Audio.Initialize();
 
 
             pressStartScreen = new PressStartScreen(Content);
@@ -471,7 +472,8 @@ namespace Allure
         
         /// <summary>
         /// Renders the current screen into renderTarget, then draws that target scaled and centred
-        /// on a black back buffer, which is how the screen fit setting takes effect.
+        /// on the back buffer, cleared black (gold while the fit is adjusted), which is how the
+        /// screen fit setting takes effect.
         /// </summary>
         protected override void Draw(GameTime gameTime)
         {
@@ -660,7 +662,7 @@ namespace Allure
 
             spriteBatch.Begin();
 
-            graphics.GraphicsDevice.Clear(Color.Black);
+            graphics.GraphicsDevice.Clear(color);
             // Centres the scaled frame. At scale 0.95 that is x=(1280-1216)/2=32,
             // y=(720-684)/2=18, with a size of 1216x684.
             spriteBatch.Draw(renderTarget, new Rectangle((int)((1280 - 1280 * scale) / 2), (int)((720 - 720 * scale) / 2), (int)(1280 * scale), (int)(720 * scale)) , Color.White);
@@ -693,9 +695,11 @@ namespace Allure
                 }
                 else
                 {
-                    // This instance is not added to Components; the component already at index 1
-                    // stays.
+                    // The component at index 1 (the map editor, when R plays its map) gives way to
+                    // the level.
                     levelManager = new LevelManager(this, StateManager.currentLevel);
+                    this.Components.RemoveAt(1);
+                    this.Components.Add(levelManager);
 
                     GC.Collect();
                 }

@@ -241,6 +241,15 @@ namespace Allure.LevelEditor
                 {
                     if (ControllerManager.KeyJustPressed(Keys.R))
                     {
+                        // Plays the map being edited; the editor is entered before any player is
+                        // loaded, so player one gets the default data as on the press-start screen.
+                        GameSetup.StateManager.currentLevel = currentMapNumber;
+                        if (Player.Players == null)
+                        {
+                            Allure.XmlClasses.SaveLoadXML.CreateAndLoadDefaultDataFile(ControllerManager.playerOne);
+                            Player.Load();
+                            Player.SpawnPlayer(ControllerManager.playerOne);
+                        }
                         GameSetup.StateManager.ChangeState(GameState.PlayingState);
                     }
                     //Update the map editor items
@@ -254,10 +263,6 @@ namespace Allure.LevelEditor
                         // hit testing of off-screen enemies uses their last refreshed rectangle.
                         if (mapEditorSprites[i].Position.Y > -200 && mapEditorSprites[i].Position.Y < 900)
                             mapEditorSprites[i].UpdateCollisionRectangle();
-                    }
-                    if (ControllerManager.KeyJustPressed(Keys.I))
-                    {
-                        showGrid = !showGrid;
                     }
 
                     mouseOverItem = false;
@@ -611,12 +616,6 @@ namespace Allure.LevelEditor
 
             prevKeyState = keystate;
             keystate = Keyboard.GetState();
-
-            //-Toggle console - press escape to toggle on and off debug mode
-            if (keystate.IsKeyDown(Keys.Escape) && prevKeyState.IsKeyUp(Keys.Escape))
-            {
-                Config.debug = !Config.debug;
-            }
         }
 
 
@@ -908,10 +907,10 @@ namespace Allure.LevelEditor
 
                 streamWriter.WriteLine("Enemy " + i);
                 streamWriter.WriteLine(mapEditorSprites[i].enemyType.ToString());
-                streamWriter.WriteLine(positionMinusOffset.X.ToString() + " " + positionMinusOffset.Y.ToString());
+                streamWriter.WriteLine((int)positionMinusOffset.X + " " + (int)positionMinusOffset.Y);
                 // This second position keeps the on-screen coordinates including scroll; Read
                 // parses it but places enemies from the line above.
-                streamWriter.WriteLine(mapEditorSprites[i].Position.X.ToString() + " " + mapEditorSprites[i].Position.Y.ToString());
+                streamWriter.WriteLine((int)mapEditorSprites[i].Position.X + " " + (int)mapEditorSprites[i].Position.Y);
                 streamWriter.WriteLine((int)mapEditorSprites[i].aiScript);
                 streamWriter.WriteLine(mapEditorSprites[i].health);
                 streamWriter.WriteLine((int)mapEditorSprites[i].weaponPowerupType);

@@ -171,6 +171,7 @@ namespace Allure
 
             if (Config.debug && showCollisionRect)
             {
+                UpdateCollisionRectangle();
                 spriteBatch.Draw(ContentLoader.nullTexture, CollisionRectangle, Color.Yellow);
             }
         }

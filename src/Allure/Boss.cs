@@ -1704,9 +1704,11 @@ namespace Allure
                 {
                     canTakeDamage = true;
                 }
-                // Remove spawns the explosion and takes the boss out of the static list.
+                // Remove spawns the explosion and takes the boss out of the static list, so the
+                // kill is counted here: no later Update reaches Enemy's count.
                 if (health <= 0)
                 {
+                    Config.enemiesKilledInRound++;
                     this.Remove();
                 }
                 #endregion

@@ -157,7 +157,11 @@ namespace Allure.Tests
                 Enemy.Enemies.Select(e => e.enemyType));
             Boss boss = Assert.Single(Boss.bosses);
             Assert.Equal(EnemyType.TankBoss, boss.enemyType);
-            Assert.Equal(GameState.PlayingState, StateManager.currentState);
+            var clock = System.Diagnostics.Stopwatch.StartNew(); // game time keeps up with real time
+            while (clock.Elapsed.TotalSeconds < 3.5) // longer than the level-over wait
+                Frames();
+            Press(Keys.A);
+            Assert.Equal(GameState.PlayingState, StateManager.currentState); // not over while the boss lives
 
             boss.health = 0; // as its last hit leaves it
             Assert.True(FramesUntil(() => { Press(Keys.A); return StateManager.currentState == GameState.LevelCompleted; }, 100));

@@ -94,7 +94,7 @@ namespace Allure.Tests
         }
 
         // Buttons of the SDL virtual pad that Stubs.VirtualGamePad attached (SDL game controller numbering).
-        protected const int PadA = 0, PadB = 1, PadY = 3;
+        protected const int PadB = 1, PadY = 3;
         const string Sdl = "libSDL2-2.0.so.0";
         [DllImport(Sdl)] static extern IntPtr SDL_JoystickOpen(int deviceIndex);
         [DllImport(Sdl)] static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);

@@ -181,9 +181,11 @@ namespace Allure.Tests
             Assert.True(FramesUntil(() => Enemy.Enemies.Count == 2, 400));
             Press(Keys.B);
             Assert.True(FramesUntil(() => Enemy.Enemies.Count == 0, 20));
-            // The boss is shot down as it comes into view; the other two never come.
+            // The boss is shot down once it has taken its place; the other two never come.
             EnemyFromFile.enemies.Last().pos.Y = -100;
             Assert.True(FramesUntil(() => Boss.bosses.Count == 1, 20));
+            Boss.bosses[0].Position.Y = Boss.bosses[0].activePos;
+            Assert.True(FramesUntil(() => Boss.bosses[0].active, 20));
             Boss.bosses[0].health = 0;
             Assert.True(FramesUntil(() => { Press(Keys.A); return StateManager.currentState == GameState.LevelCompleted; }, 100));
             Frames();
@@ -293,6 +295,8 @@ namespace Allure.Tests
         {
             string name = "level-" + Guid.NewGuid().ToString("N") + ".xml"; // TitleContainer names are relative
             File.WriteAllText(Path.Combine(AppContext.BaseDirectory, name), LevelXml);
+            File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "rock.png"), Convert.FromBase64String(
+                "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/5+hHgAHggJ/PchI7wAAAABJRU5ErkJggg=="));
             try
             {
                 GLEED2D.Level level = GLEED2D.Level.FromFile(name, Game.Content);
@@ -304,10 +308,12 @@ namespace Allure.Tests
                 Assert.Equal(true, gate.CustomProperties["Locked"].value);
                 Assert.Equal(new Vector2(5, 6), gate.CustomProperties["Exit"].value);
                 Assert.Same(level.getItemByName("Door"), gate.CustomProperties["Opens"].value);
+                Assert.Equal(1, ((GLEED2D.TextureItem)level.getItemByName("Rock")).texture.Width); // loaded from its file
             }
             finally
             {
                 File.Delete(Path.Combine(AppContext.BaseDirectory, name));
+                File.Delete(Path.Combine(AppContext.BaseDirectory, "rock.png"));
             }
         }
 
@@ -330,6 +336,11 @@ namespace Allure.Tests
         <Item xsi:type=""RectangleItem"" Name=""Door"" Visible=""true"">
           <Position><X>50</X><Y>60</Y></Position>
           <CustomProperties />
+        </Item>
+        <Item xsi:type=""TextureItem"" Name=""Rock"" Visible=""true"">
+          <Position><X>0</X><Y>0</Y></Position>
+          <CustomProperties />
+          <texture_filename>rock.png</texture_filename>
         </Item>
       </Items>
     </Layer>

@@ -70,9 +70,8 @@ public class Projectile : SimpleSprite
 			if (this.actorType == ActorType.Enemy)
 			{
 				// Rotation comes from the weapon offset, but the flight path aims straight at the
-				// first player, or straight down in the map editor. actorIndex is the enemy count
-				// when the weapon was made, so it outlives enemies that leave the list before it.
-				rotation = (actorIndex < Enemy.Enemies.Count ? Enemy.Enemies[actorIndex].weaponOffset : 0f) + directionOffset + rotationOffset;
+				// first player, or straight down in the map editor.
+				rotation = Enemy.Enemies[actorIndex].weaponOffset + directionOffset + rotationOffset;
 				if (StateManager.currentState != GameState.MapEditor)
 				{
 					Direction = VectorMath.GetDirection(Position, Player.Players[0].Position);

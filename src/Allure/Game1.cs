@@ -367,6 +367,13 @@ namespace Allure
                     arcadeShipSelectScreen.Update(gameTime);
                     break;
 
+                case GameState.MiniGameSelect:
+                    if (miniGameMenu == null)
+                        miniGameMenu = new MiniGameMenu(this);
+
+                    miniGameMenu.Update(gameTime);
+                    break;
+
                 case GameState.WeaponPurchaseScreen:
                     if (equipmentMenu == null)
                     {
@@ -624,6 +631,14 @@ namespace Allure
                     break;
 
                 case GameState.LevelCompleted:
+                    if (levelCompletedScreen == null)
+                    {
+                        levelCompletedScreen = new LevelCompleteScreen(this);
+                    }
+                    levelCompletedScreen.Draw(spriteBatch);
+                    break;
+
+                case GameState.GameOver:
                     if (levelCompletedScreen == null)
                     {
                         levelCompletedScreen = new LevelCompleteScreen(this);

@@ -80,6 +80,17 @@ namespace Allure.Tests
             Assert.Equal(expected, StateManager.currentState);
         }
 
+        [Fact]
+        public void Job03_MiniGameMenuTakesInputAndGoesBack()
+        {
+            Begin(GameState.MainMenu);
+            Go(GameState.MiniGameSelect);
+
+            PadPress(PadB);
+
+            Assert.Equal(GameState.MainMenu, StateManager.currentState);
+        }
+
         [Theory]
         [InlineData(0, Keys.A, GameState.WeaponPurchaseScreen)]
         [InlineData(1, Keys.A, GameState.LevelSelect)]

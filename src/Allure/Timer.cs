@@ -50,11 +50,11 @@ namespace Allure
                 {
                     Done = true;                                                        //Done is true 
 
-                    // Running is cleared after the handler runs, so a handler that calls
-                    // ResetTimer is stopped again straight away.
+                    // Running is cleared before the handler runs, so a handler that calls
+                    // ResetTimer starts the timer again.
+                    running = false;
                     if (ExpiredEvent != null)                                          //If the event in not null
                         ExpiredEvent(this);                                            //Invoke the ExpiredEvent
-                    running = false;
                 }
 
             }

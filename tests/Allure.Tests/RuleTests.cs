@@ -144,5 +144,18 @@ namespace Allure.Tests
             SaveLoadXML.loadedSaveFile = 0;
             Assert.Equal(777, Player.Players[0].money);
         }
+
+        [Fact]
+        public void ATimerWhoseHandlerResetsItFiresAgain()
+        {
+            var timer = new Timer(0.01f);
+            int fired = 0;
+            timer.ExpiredEvent += t => { fired++; t.ResetTimer(0.01f); };
+            timer.StartTimer();
+            var frame = new GameTime(System.TimeSpan.Zero, System.TimeSpan.FromMilliseconds(20));
+            for (int i = 0; i < 6; i++) // counts down on one update, fires on the next
+                timer.Update(frame);
+            Assert.Equal(3, fired);
+        }
     }
 }

@@ -673,13 +673,12 @@ namespace Allure
 
             }
             // This runs every frame once the boss is gone or dead. It starts the level-over timer
-            // and adds another expiry handler each time, so the handler is attached many times.
-            // The expired handler removes only one.
+            // and attaches the expiry handler once, when the timer is not yet running.
             if (Boss.bosses.Count == 0 || !Boss.bosses[0].Alive)
             {
                 stopScroll = false;
 
-                if (bossSpawned)
+                if (bossSpawned && !levelOverTimer.running)
                 {
                     levelOverTimer.StartTimer();
                     levelOverTimer.ExpiredEvent += new Timer.TimerExpiredHandler(levelOverTimer_ExpiredEvent);
@@ -742,16 +741,15 @@ namespace Allure
                     Player.Players[0].bombCount--;
                     for (int i = 0; i < Enemy.Enemies.Count(); i++)
                     {
-                        // A bomb deals 250 damage only to enemies below the top edge (y > 0). The
-                        // projectile lists are replaced inside the loop, so with no enemies no
-                        // shots are cleared.
+                        // A bomb deals 250 damage only to enemies below the top edge (y > 0) and
+                        // clears every shot, with or without enemies.
                         if (Enemy.Enemies[i].Position.Y > 0)
                         {
                             Enemy.Enemies[i].health = Enemy.Enemies[i].health - 250;
                         }
-                        Projectile.enemyProjectileList = new List<Projectile>();
-                        Projectile.projectileList = new List<Projectile>();
                     }
+                    Projectile.enemyProjectileList = new List<Projectile>();
+                    Projectile.projectileList = new List<Projectile>();
                     Explosion.CreateRandom(Player.Players[0].Position, 100, 2, 5, 1280);
                 }
 

@@ -37,13 +37,13 @@ namespace Allure
         public Actor(Texture2D texture, Vector2 position, Rectangle? source, Vector2 scale,
             Color tint, float rotationRadians, Vector2 velocity, bool visible, float layer, int millisecondsPerFrame, Vector2 currentFrame, Vector2 sheetSize,
            Vector2 frameSize, Vector2 speed, bool isAnimating, bool centerOrigin)
-            : this(texture, position, source, scale, tint, rotationRadians, velocity, visible, layer, millisecondsPerFrame, Vector2.One, new Vector2((int)(texture.Width / frameSize.X + 0.5f), (int)(texture.Height / frameSize.Y + 0.5f)), frameSize, Vector2.Zero, isAnimating, true, false, centerOrigin)
+            : this(texture, position, source, scale, tint, rotationRadians, velocity, visible, layer, millisecondsPerFrame, currentFrame, new Vector2((int)(texture.Width / frameSize.X + 0.5f), (int)(texture.Height / frameSize.Y + 0.5f)), frameSize, speed, isAnimating, true, false, centerOrigin)
         { }
 
         public Actor(Texture2D texture, Vector2 position, Rectangle? source, Vector2 scale,
            Color tint, float rotationRadians, Vector2 velocity, float layer, Vector2 currentFrame, Vector2 sheetSize,
            Vector2 frameSize, Vector2 speed, bool centerOrigin)
-            : this(texture, position, source, scale, tint, rotationRadians, velocity, true, layer, 0, Vector2.Zero, new Vector2((int)(texture.Width / frameSize.X + 0.5f), (int)(texture.Height / frameSize.Y + 0.5f)), Vector2.Zero, Vector2.Zero, false, true, false, centerOrigin)
+            : this(texture, position, source, scale, tint, rotationRadians, velocity, true, layer, 0, currentFrame, new Vector2((int)(texture.Width / frameSize.X + 0.5f), (int)(texture.Height / frameSize.Y + 0.5f)), frameSize, speed, false, true, false, centerOrigin)
         { }
 
         public Actor(Texture2D texture, Vector2 position, Rectangle? source, Vector2 scale,

@@ -35,10 +35,8 @@ namespace Allure
 
         public float framesPerSecond
         {
-            // Integer division, so any value under 1000 reads back as 0. The setter stores seconds
-            // times 1000, so it works in milliseconds per second, not in frames per second.
-            get { return MillisecondsPerFrame / 1000; }
-            set { MillisecondsPerFrame = (int)value * 1000; }
+            get { return 1000f / MillisecondsPerFrame; }
+            set { MillisecondsPerFrame = (int)(1000 / value); }
         }
 
         #endregion
@@ -79,8 +77,8 @@ namespace Allure
 
         public bool animationFinished = false;
         /// <summary>
-        /// Set when the begin/end animation reaches endFrame. On the next tick CurrentFrame jumps
-        /// back to beginFrame.
+        /// Set when the begin/end animation reaches endFrame. With Loop set, CurrentFrame jumps
+        /// back to beginFrame on the next tick; without it the animation stops there.
         /// </summary>
         private bool cycleFinished = false;
 
@@ -146,12 +144,12 @@ namespace Allure
         /// with 30-wide frames gives (int)(3.33 + 0.5) = 3 columns.
         /// </summary>
         public AnimatedSprite(Texture2D texture, Vector2 position, Rectangle? source, Vector2 scale, Color tint, float rotationRadians, Vector2 velocity, bool visible, float layer, int millisecondsPerFrame, Vector2 currentFrame, Vector2 sheetSize, Vector2 frameSize, Vector2 speed, bool isAnimating, bool centerOrigin)
-            : this(texture, position, source, scale, tint, rotationRadians, velocity, visible, layer, millisecondsPerFrame, Vector2.One, new Vector2((int)((texture.Width / frameSize.X) + 0.5f), (int)((texture.Height / frameSize.Y) + 0.5f)), frameSize, speed, isAnimating, true, false, centerOrigin)
+            : this(texture, position, source, scale, tint, rotationRadians, velocity, visible, layer, millisecondsPerFrame, currentFrame, new Vector2((int)((texture.Width / frameSize.X) + 0.5f), (int)((texture.Height / frameSize.Y) + 0.5f)), frameSize, speed, isAnimating, true, false, centerOrigin)
         {
         }
 
         public AnimatedSprite(Texture2D texture, Vector2 position, Rectangle? source, Vector2 scale, Color tint, float rotationRadians, Vector2 velocity, float layer, Vector2 currentFrame, Vector2 sheetSize, Vector2 frameSize, Vector2 speed, bool centerOrigin)
-            : this(texture, position, source, scale, tint, rotationRadians, velocity, true, layer, 0, Vector2.Zero, new Vector2((int)((texture.Width / frameSize.X) + 0.5f), (int)((texture.Height / frameSize.Y) + 0.5f)), Vector2.Zero, speed, false, true, false, centerOrigin)
+            : this(texture, position, source, scale, tint, rotationRadians, velocity, true, layer, 0, currentFrame, new Vector2((int)((texture.Width / frameSize.X) + 0.5f), (int)((texture.Height / frameSize.Y) + 0.5f)), frameSize, speed, false, true, false, centerOrigin)
         {
         }
 
@@ -335,6 +333,11 @@ namespace Allure
                             {
                                 CurrentFrame = endFrame;
                                 cycleFinished = true;
+                                if (Loop == false)
+                                {
+                                    animationFinished = true;
+                                    IsAnimating = false;
+                                }
                             }
                         }
                         else if (useSetIntFrames)

@@ -58,9 +58,9 @@ public class SimpleSprite
 	public virtual void Update(GameTime gameTime)
 	{
 		// Only the corner moves; the size set in the constructor stays. Origin is the unscaled
-		// texture centre.
-		CollisionRectangle.X = (int)(Position.X - this.Origin.X);
-		CollisionRectangle.Y = (int)(Position.Y - this.Origin.Y);
+		// texture centre, so it is scaled like the size to keep the box centred.
+		CollisionRectangle.X = (int)(Position.X - this.Origin.X * Scale);
+		CollisionRectangle.Y = (int)(Position.Y - this.Origin.Y * Scale);
 
        
     }
@@ -103,7 +103,7 @@ public class SimpleSprite
 	{
 		get
 		{
-			return new Rectangle((int)this.Position.X - (int)this.Origin.X, (int)this.Position.Y - (int)this.Origin.Y, (int)((float)this.Texture2.Width * this.Scale), (int)((float)this.Texture2.Height * this.Scale));
+			return new Rectangle((int)(this.Position.X - this.Origin.X * this.Scale), (int)(this.Position.Y - this.Origin.Y * this.Scale), (int)((float)this.Texture2.Width * this.Scale), (int)((float)this.Texture2.Height * this.Scale));
         }
     }
 

@@ -183,6 +183,14 @@ namespace Allure
 			{
 				leftStickPos1.X = 0;
 			}
+			if (Math.Abs(leftStickPos2.Y) < 0.05f)
+			{
+				leftStickPos2.Y = 0;
+			}
+			if (Math.Abs(leftStickPos2.X) < 0.05f)
+			{
+				leftStickPos2.X = 0;
+			}
 			if (Math.Abs(rightStickPos1.Y) < 0.05f)
 			{
 				rightStickPos1.Y = 0;
@@ -700,12 +708,12 @@ namespace Allure
 		public static void ControllerSetupPlayerOne(GameTime gameTime)
 		{
 			// There is no one-time guard here. Each call with Start held reassigns player one, and
-			// a later pad overrides an earlier one. The pad held by playerTwo is skipped. While
-			// playerTwo still holds its default, PlayerIndex.One, pad One is skipped too.
+			// a later pad overrides an earlier one. The pad held by an available playerTwo is
+			// skipped.
 			if (canPushbutton == true)
 			{
 				//Check if any player has hit their start button, checking for the first initial connection
-				if (GamePad.GetState(PlayerIndex.One).Buttons.Start == ButtonState.Pressed && playerTwo != PlayerIndex.One)
+				if (GamePad.GetState(PlayerIndex.One).Buttons.Start == ButtonState.Pressed && (!playerTwoAvailable || playerTwo != PlayerIndex.One))
 				{
 					//Set playerOne to index -> PlayerOne
 					playerOne = PlayerIndex.One;

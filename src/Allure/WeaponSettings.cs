@@ -56,11 +56,9 @@ namespace Allure
 
         private static void SaveWeaponToXML(WeaponStruct weapon)
         {
-            FileStream fs = null;
-
             string filePath = @"./Content/WeaponSettings.xml";
 
-            fs = File.Open(filePath, FileMode.Open);
+            using FileStream fs = File.Open(filePath, FileMode.Open);
 
             XmlSerializer xs = new XmlSerializer(typeof(Weapons));
 
@@ -81,10 +79,9 @@ namespace Allure
                 weapons.weaponsList.Add(weapon);
             }
 
-            // The stream position is at the end after Deserialize, so this output is appended
-            // after the existing XML. What is written here is the list itself, not the Weapons
-            // wrapper that is read back.
-            xs.Serialize(fs, weapons.weaponsList);
+            // The file is emptied first, so the wrapper that is read back replaces the old XML.
+            fs.SetLength(0);
+            xs.Serialize(fs, weapons);
             fs.Close();
         }
 
@@ -94,9 +91,8 @@ namespace Allure
             //load
 
             string filePath = @"./Content/WeaponSettings.xml";
-            FileStream fs = null;
 
-            fs = File.Open(filePath, FileMode.Open);
+            using FileStream fs = File.Open(filePath, FileMode.Open);
 
             XmlSerializer xs = new XmlSerializer(typeof(Weapons));
 

@@ -25,13 +25,17 @@ namespace Allure
         public Music(Cue setMusicCue, float volume, float pitch) { audioCue = setMusicCue; musicVolume = volume; musicPitch = pitch; }
 
         /// <summary>
-        /// Restarts the cue when it is stopping; audioCue must not be null here, unlike in Play.
+        /// Restarts the music with a fresh cue of the same name when it is stopping, since a
+        /// stopped cue cannot be played again.
         /// </summary>
         public void Update()
         {
-            if (isLooping == true)
+            if (isLooping == true && audioCue != null)
                 if (audioCue.IsStopping)
+                {
+                    audioCue = soundBank.GetCue(audioCue.Name);
                     audioCue.Play();
+                }
         }
 
         public void Play()

@@ -114,9 +114,8 @@ namespace Allure
                 sec = '0' + sec;
             }
 
-            // Hours are always above 0 on this path, so the hour part is shown for any time of 60
-            // s or more, e.g. 90 s gives "0:01:30".
-            if (hours > 0)
+            // The hour part is shown only from one whole hour up, so 90 s gives "01:30".
+            if (hours >= 1)
             {
                 displayString += hh + ":";
             }

@@ -17,7 +17,7 @@ namespace Allure
         Vector2 center = new Vector2(640, 360);
 
         /// <summary>
-        /// 10x10 grid of tiles; cells are Sprite references and start empty.
+        /// 10x10 grid of tiles, filled by the constructor.
         /// </summary>
         Sprite[,] backgroundMain = new Sprite[10, 10];
 
@@ -32,6 +32,7 @@ namespace Allure
             {
                 for (int i = 0; i < 10; i++)
                 {
+                    backgroundMain[j, i] = new Sprite(ContentLoader.nullTexture, Vector2.Zero);
                 }
             }
         }

@@ -24,9 +24,9 @@ namespace Allure
         {
             Vector2 enemyPos = enemy.Position;
             Vector2 offset = enemyPos - targetPos;
-            float angle = MathHelper.WrapAngle((float)(VectorMath.GetAngle(enemyPos, targetPos) - VectorMath.GetAngle(enemyPos, targetPos)));
-            // The snap happens only while the enemy is closer than OrbitRadius and the wrapped
-            // angle lies within a quarter turn either way.
+            float angle = MathHelper.WrapAngle((float)(VectorMath.GetAngle(enemyPos, enemyPos + enemy.Direction) - VectorMath.GetAngle(enemyPos, targetPos)));
+            // The snap happens only while the enemy is closer than OrbitRadius and its heading
+            // lies within a quarter turn either way of the target.
             if ((offset.Length() < enemy.OrbitRadius) && (angle < MathHelper.PiOver2 && angle > -MathHelper.PiOver2))
             {
                 offset = VectorMath.Normalize(offset);

@@ -1588,7 +1588,7 @@ namespace Allure
                                 weapons[1].bulletCount = 1;
                             }
 
-                            if (weapons[1].spreadFactor > 3)
+                            if (weapons[1].spreadFactor < 3)
                             {
                                 weapons[1].spreadFactor += 0.05f;
                             }

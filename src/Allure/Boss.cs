@@ -1697,6 +1697,7 @@ namespace Allure
                         else
                         {
                             children.Remove(children[i]);
+                            i--;
                         }
                     }
                 }

@@ -51,8 +51,8 @@ namespace Allure
 
             offsetComponent = ((screenSize - safeSize) / 2);
 
-            // The width and height here are the screen size minus one offset, not safeSize.
-            scaledScreenRectangle = new Rectangle((int)offsetComponent.X, (int)offsetComponent.Y, (int)(screenSize.X - offsetComponent.X), (int)(screenSize.Y - offsetComponent.Y));
+            // The centred scaled area: offset by offsetComponent, sized safeSize.
+            scaledScreenRectangle = new Rectangle((int)offsetComponent.X, (int)offsetComponent.Y, (int)safeSize.X, (int)safeSize.Y);
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace Allure
 
             offsetComponent = ((actualScreenSize - safeSize) / 2);
 
-            scaledScreenRectangle = new Rectangle((int)offsetComponent.X, (int)offsetComponent.Y, (int)(actualScreenSize.X - offsetComponent.X), (int)(actualScreenSize.Y - offsetComponent.Y));
+            scaledScreenRectangle = new Rectangle((int)offsetComponent.X, (int)offsetComponent.Y, (int)safeSize.X, (int)safeSize.Y);
 
         }
 

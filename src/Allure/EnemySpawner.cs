@@ -74,9 +74,9 @@ namespace Allure
                 if (randomSpawn == 0)
                 {
 
-                    // The cap of 7 keeps the index within the 8-entry tank list. Random.Next(0, n)
-                    // never returns n, and it returns 0 while enemyToSpawn is 0.
-                    if (enemyToSpawn > 7) enemyToSpawn = 7;
+                    // The cap of 8 keeps the index within the 8-entry tank list, since
+                    // Random.Next(0, n) never returns n; it returns 0 while enemyToSpawn is 0.
+                    if (enemyToSpawn > 8) enemyToSpawn = 8;
 
                     chosenEnemy = Config.random.Next(0, enemyToSpawn);
 

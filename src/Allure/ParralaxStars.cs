@@ -35,15 +35,15 @@ namespace Allure
             for (int i = 0; i < background.Count(); i++)
             {
                 background[i].Position.Y += speed;
+            }
 
 
-                // Tile 0 starts at 0, so once it has moved one full texture height every tile is
-                // back where it started one height lower, and snapping all three back loops
-                // seamlessly. Example: height 720, speed 2 gives a reset after 360 updates.
-                if (background[0].Position.Y >= background[0].Height)
-                {
-                    ResetBackgrounds();
-                }
+            // Tile 0 starts at 0, so once it has moved one full texture height every tile is
+            // back where it started one height lower, and snapping all three back loops
+            // seamlessly. Example: height 720, speed 2 gives a reset after 360 updates.
+            if (background[0].Position.Y >= background[0].Height)
+            {
+                ResetBackgrounds();
             }
 
         }

@@ -160,10 +160,10 @@ namespace Allure.ParticleEngine
             {
                 if (i < endOfLiveParticlesIndex)
                 {
-                    // The origin is scaled by the particle's own scale even though origin is in
-                    // texture pixels. Integer division on Width / 2 happens first.
+                    // The origin is in texture pixels (the batch scales it to the rectangle), so
+                    // it is the texture's centre whatever the particle's scale.
                     spriteBatch.Draw(texture, new Rectangle((int) particles[i].position.X, (int) particles[i].position.Y, (int)(texture.Width * particles[i].scale), (int)(texture.Height * particles[i].scale)),
-                     null, ColorHelper.QuarterAlpha, particles[i].rotation, new Vector2(texture.Width / 2 * particles[i].scale, texture.Height / 2 * particles[i].scale), SpriteEffects.None, 0f);
+                     null, ColorHelper.QuarterAlpha, particles[i].rotation, new Vector2(texture.Width / 2, texture.Height / 2), SpriteEffects.None, 0f);
                 }
             }
         }

@@ -226,7 +226,7 @@ namespace Allure
                         velocity = AI.Curve(new Vector2(Direction.X, velocity.Y), -0.02f);
                         velocity.Y -= 0.025f;
 
-                        if (velocity.X < 10)
+                        if (velocity.X > -10)
                         {
                             Direction.X = velocity.X;
                         }

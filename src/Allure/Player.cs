@@ -632,13 +632,13 @@ namespace Allure
 
                             if (turret[i].Direction != Vector2.Zero)
                             {
-                                turret[i].RotationRadians = (float)(Math.Atan2(turret[i].Direction.Y, turret[i].Direction.X) + (Math.PI / 2));
+                                turret[i].RotationRadians = (float)(Math.Atan2(turret[i].Direction.Y, turret[i].Direction.X) - Math.PI);
                                 turret[i].weapon.Fire(turret[i].Position);
                             }
 
                             turret[i].Source = new Rectangle(0, 0,
-                             (int)texture.Width,
-                             (int)texture.Height);
+                             (int)turret[i].texture.Width,
+                             (int)turret[i].texture.Height);
                         }
                     }
 

@@ -681,9 +681,8 @@ namespace Allure
                         useKeyboard = true;   
 
                         Direction = Vector2.Zero;
-                        // Keyboard moves stop a half-sprite from the edge; the top edge is checked
-                        // against half the width, not the height.
-                        if (keyState.IsKeyDown(Keys.Up) && Position.Y + -Speed.Y > Width / 2f)
+                        // Keyboard moves stop a half-sprite from the edge.
+                        if (keyState.IsKeyDown(Keys.Up) && Position.Y + -Speed.Y > Height / 2f)
                             Position.Y += -Speed.Y;
                         if (keyState.IsKeyDown(Keys.Down) && Position.Y + Speed.Y < Config.screenRectangle.Height - Height / 2f)
                             Position.Y += Speed.Y;
@@ -766,7 +765,7 @@ namespace Allure
                             // Speed.Y per frame.
                             if (leftStick.Y >= 0.01f || ControllerManager.upPressedAny)
                             {
-                                if (Position.Y - Speed.Y * leftStick.Y > Width / 2f)
+                                if (Position.Y - Speed.Y * leftStick.Y > Height / 2f)
                                     Position.Y -= Speed.Y * leftStick.Y;
                             }
                             else if (leftStick.Y <= -0.01f || ControllerManager.downPressedAny)

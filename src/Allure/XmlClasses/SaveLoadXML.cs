@@ -229,13 +229,14 @@ namespace Allure.XmlClasses
                     File.Delete(fileName);
                 }
 
-                Stream stream = File.Create(fileName);
+                using (Stream stream = File.Create(fileName))
+                {
+                    XmlSerializer serializer = new XmlSerializer(typeof(SaveData));
 
-                XmlSerializer serializer = new XmlSerializer(typeof(SaveData));
+                    serializer.Serialize(stream, SaveLoadXML.saveData);
 
-                serializer.Serialize(stream, SaveLoadXML.saveData);
-
-                stream.Close();
+                    stream.Close();
+                }
 
             }
             catch (FileNotFoundException FNFEx)
@@ -327,13 +328,14 @@ namespace Allure.XmlClasses
                     File.Delete(fileName);
                 }
 
-                Stream stream = File.Create(fileName);
+                using (Stream stream = File.Create(fileName))
+                {
+                    XmlSerializer serializer = new XmlSerializer(typeof(SaveData));
 
-                XmlSerializer serializer = new XmlSerializer(typeof(SaveData));
+                    serializer.Serialize(stream, SaveLoadXML.saveData);
 
-                serializer.Serialize(stream, SaveLoadXML.saveData);
-
-                stream.Close();
+                    stream.Close();
+                }
 
                 success = true;
             }

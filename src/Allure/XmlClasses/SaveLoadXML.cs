@@ -152,6 +152,7 @@ namespace Allure.XmlClasses
             {
                 CreateAndLoadDefaultDataFile();
                 tmpSaveData = SaveLoadXML.saveData;
+                SaveLoadXML.settingsLoadedPC = true;
             }
 
             return tmpSaveData;

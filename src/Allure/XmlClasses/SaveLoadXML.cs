@@ -501,8 +501,8 @@ namespace Allure.XmlClasses
                         }
                         catch (System.Exception)
                         {
-                            container.DeleteDirectory(savedFileName);
-                            CreateAndLoadDefaultDataFile();
+                            container.DeleteFile(savedFileName);
+                            CreateAndLoadDefaultDataFile(ControllerManager.playerOne);
                         }
                         finally
                         {

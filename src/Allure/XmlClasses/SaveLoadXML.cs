@@ -464,6 +464,7 @@ namespace Allure.XmlClasses
                         }
                         while (result.IsCompleted == false);
 
+                        settingsLoadedXBox = false;
                         try
                         {
                             Stream stream = container.OpenFile(savedFileName, FileMode.Open);

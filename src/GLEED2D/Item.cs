@@ -104,7 +104,14 @@ namespace GLEED2D
                 Texture2D constructedTexture;
 
 
-                constructedTexture = Texture2D.FromStream(Game1.graphics.GraphicsDevice, stream);
+                try
+                {
+                    constructedTexture = Texture2D.FromStream(Game1.graphics.GraphicsDevice, stream);
+                }
+                finally
+                {
+                    stream.Close();
+                }
 
 
                 // Premultiplies alpha only for names containing ".png" (case-sensitive). A=128

@@ -280,10 +280,12 @@ namespace Allure.Tests
             {
                 editor.Read();
                 Assert.Equal(5, MapEditor.mapEditorSprites.Count);
-                Enemy moved = MapEditor.mapEditorSprites[0]; // dragged, and its AI and powerup clicked
+                Enemy moved = MapEditor.mapEditorSprites[0]; // dragged, and its AI, powerup, health and flag clicked
                 moved.Position = new Vector2(123, -456);
                 moved.aiScript = Enemy.AIScript.ZigZagLeftAndRight;
                 moved.SetWeaponPowerup((int)WeaponPowerupType.Missile);
+                moved.health = 55;
+                moved.flag = 3;
                 string[] before = EditorEnemies();
 
                 editor.Write(map);
@@ -299,7 +301,7 @@ namespace Allure.Tests
         }
 
         static string[] EditorEnemies() => MapEditor.mapEditorSprites
-            .Select(e => e.enemyType + " " + e.Position + " " + e.aiScript + " " + e.weaponPowerupType).ToArray();
+            .Select(e => e.enemyType + " " + e.Position + " " + e.aiScript + " " + e.weaponPowerupType + " " + e.health + " " + e.flag).ToArray();
 
         [Fact]
         public void Job12_LevelFromFileReadsCustomProperties()

@@ -894,7 +894,6 @@ namespace Allure.LevelEditor
         private int weapon;
         public void Write(string path)
         {
-            int enemyFlag = 0;
             // FileMode.Create replaces any existing file, so each save fully rewrites the map.
             streamWriter = new StreamWriter(File.Open(path, FileMode.Create, FileAccess.ReadWrite));
             
@@ -914,7 +913,7 @@ namespace Allure.LevelEditor
                 streamWriter.WriteLine((int)mapEditorSprites[i].aiScript);
                 streamWriter.WriteLine(mapEditorSprites[i].health);
                 streamWriter.WriteLine((int)mapEditorSprites[i].weaponPowerupType);
-                streamWriter.WriteLine(enemyFlag);
+                streamWriter.WriteLine(mapEditorSprites[i].flag);
 
             }
             streamWriter.Close();
@@ -1005,6 +1004,8 @@ namespace Allure.LevelEditor
                     enemy.Tint = Color.White;
                 }
                 enemy.aiScript = (Enemy.AIScript)enemyAiScript;
+                enemy.health = enemyHealth;
+                enemy.flag = _flag;
                 mapEditorSprites.Add(enemy);
             }
             streamReader.Close();

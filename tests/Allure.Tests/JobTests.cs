@@ -270,6 +270,7 @@ namespace Allure.Tests
         [Fact]
         public void Job12_MapEditorWriteThenReadGivesBackTheSameEnemies()
         {
+            // The editor can be entered once a run (its toolbars are static), so every editor case is here.
             Begin(GameState.PressStartScreen);
             Press(Keys.M);
             Assert.Equal(GameState.MapEditor, StateManager.currentState);
@@ -293,6 +294,15 @@ namespace Allure.Tests
                 editor.Read();
 
                 Assert.Equal(before, EditorEnemies());
+
+                // Scrolling with Z held moves neither the map nor its enemies, so they stay together.
+                F.Keys.AddRange(new[] { Keys.Z, Keys.Up });
+                Frames(5);
+                F.Keys.Clear();
+                Frames(2);
+                string[] scrolled = EditorEnemies();
+                editor.Read(); // places the map's enemies at the editor's scroll
+                Assert.Equal(scrolled, EditorEnemies());
             }
             finally
             {

@@ -415,8 +415,13 @@ namespace Allure.LevelEditor
                     UpdateKeyboard();
 
                     // Only one arrow key scrolls per frame: up and down move 10 pixels, right and
-                    // left move 50.
-                    if (keystate.IsKeyDown(Keys.Up))
+                    // left move 50. Z holds the scroll, so the artwork, the enemies and the total
+                    // scroll all stay put.
+                    if (keystate.IsKeyDown(Keys.Z))
+                    {
+                        offset = Vector2.Zero;
+                    }
+                    else if (keystate.IsKeyDown(Keys.Up))
                     {
                         MoveCamerasUpDown(10);
                     }
@@ -435,12 +440,6 @@ namespace Allure.LevelEditor
                     else
                     {
                         offset.Y = 0;
-                    }
-
-                    // Z cancels the scroll for this frame after the arrow keys have set it.
-                    if (keystate.IsKeyDown(Keys.Z))
-                    {
-                        offset = Vector2.Zero;
                     }
 
                     // Runs after UpdateKeyboard so the Y and N confirmation keys use this frame's

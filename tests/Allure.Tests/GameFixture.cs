@@ -112,6 +112,28 @@ namespace Allure.Tests
             SDL_JoystickUpdate();
         }
 
+        [DllImport(Sdl)] static extern void SDL_PumpEvents();
+
+        /// <summary>
+        /// Clicks a point of the window with a mouse button (1 left, 3 right) for a frame, through
+        /// xdotool on the X server the tests run on; SDL_PumpEvents lets SDL see it.
+        /// </summary>
+        protected void Click(int x, int y, int button = 1)
+        {
+            Point window = Game.Window.ClientBounds.Location;
+            Xdotool("mousemove " + (window.X + x) + " " + (window.Y + y) + " mousedown " + button);
+            try { Frames(); }
+            finally { Xdotool("mouseup " + button); } // a throwing frame must not leave it held
+            Frames();
+        }
+
+        static void Xdotool(string args)
+        {
+            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start("xdotool", args))
+                p.WaitForExit();
+            SDL_PumpEvents();
+        }
+
         /// <summary>
         /// What the trial start leaves behind (default save data, player one spawned from it, its
         /// keys live) with no level left over, then goes to the state. edit changes the save slot

@@ -303,6 +303,19 @@ namespace Allure.Tests
                 string[] scrolled = EditorEnemies();
                 editor.Read(); // places the map's enemies at the editor's scroll
                 Assert.Equal(scrolled, EditorEnemies());
+
+                // The last enemy's properties are open when a map with fewer enemies is loaded, and
+                // then a new enemy is dragged from the toolbar.
+                WriteMap(map, new Point(300, 500), new Point(450, 500), new Point(600, 500), new Point(750, 500));
+                editor.Read();
+                Frames();
+                Point last = MapEditor.mapEditorSprites[3].CollisionRectangle.Center;
+                Click(last.X, last.Y, 3);
+                WriteMap(map, new Point(300, 500));
+                editor.Read();
+                Frames();
+                Click(1150, 22); // the toolbar's first enemy, dropped where it was picked
+                Assert.Equal(2, MapEditor.mapEditorSprites.Count);
             }
             finally
             {
@@ -312,6 +325,10 @@ namespace Allure.Tests
 
         static string[] EditorEnemies() => MapEditor.mapEditorSprites
             .Select(e => e.enemyType + " " + e.Position + " " + e.aiScript + " " + e.weaponPowerupType + " " + e.health + " " + e.flag).ToArray();
+
+        /// <summary>A map file of Scyde1 enemies at these unscrolled points.</summary>
+        static void WriteMap(string path, params Point[] at) => File.WriteAllLines(path, at.SelectMany((p, i) =>
+            new[] { "Enemy " + i, "Scyde1", p.X + " " + p.Y, p.X + " " + p.Y, "14", "10", "0", "0" }));
 
         [Fact]
         public void Job12_LevelFromFileReadsCustomProperties()

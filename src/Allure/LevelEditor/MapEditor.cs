@@ -667,7 +667,7 @@ namespace Allure.LevelEditor
                 }
                 else if (mouseDrag)
                 {
-                    text.DrawText(400, 20, "Moving " + mapEditorSprites[mouseModelIndex].enemyType.ToString());
+                    text.DrawText(400, 20, "Moving " + draggingSprite.enemyType.ToString());
                 }
 
                 if (sureSave)
@@ -930,6 +930,8 @@ namespace Allure.LevelEditor
             {
                 mapEditorSprites.RemoveAt(i);
             }
+            // The properties panel pointed into the old list.
+            drawProperties = false;
 
             // Always reads from the running Content folder, never from the second save path.
             streamReader = new StreamReader(File.Open("Content//Maps//map" + currentMapNumber+".txt",

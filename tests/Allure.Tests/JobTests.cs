@@ -276,7 +276,8 @@ namespace Allure.Tests
             Assert.Equal(GameState.MapEditor, StateManager.currentState);
             MapEditor editor = Game.Components.OfType<MapEditor>().Single();
             const string map = "Content//Maps//map1.txt"; // the editor's map 1, as its save and load buttons name it
-            byte[] kept = File.ReadAllBytes(map);
+            const string map2 = "Content//Maps//map2.txt";
+            byte[] kept = File.ReadAllBytes(map), kept2 = File.ReadAllBytes(map2);
             try
             {
                 editor.Read();
@@ -316,10 +317,18 @@ namespace Allure.Tests
                 Frames();
                 Click(1150, 22); // the toolbar's first enemy, dropped where it was picked
                 Assert.Equal(2, MapEditor.mapEditorSprites.Count);
+
+                // A number key chooses the map the save button writes.
+                Press(Keys.D2);
+                Click(30, 75);
+                Press(Keys.Y);
+                editor.Write(map);
+                Assert.Equal(File.ReadAllText(map), File.ReadAllText(map2));
             }
             finally
             {
                 File.WriteAllBytes(map, kept);
+                File.WriteAllBytes(map2, kept2);
             }
         }
 

@@ -588,6 +588,7 @@ namespace Allure.LevelEditor
                 currentMapNumber = 8;
             if (keystate.IsKeyDown(Keys.D9))
                 currentMapNumber = 9;
+            mapNumHolder = currentMapNumber - 1;
         }
 
         /// <summary>
@@ -764,8 +765,8 @@ namespace Allure.LevelEditor
 
             if (text.DrawClickText(150, 60, "Map " + currentMapNumber.ToString(), mosX, mosY, mouseClick))
             {
-                // Clicking the map label cycles maps 1 to 9. Because currentMapNumber is set from
-                // this every draw, the number keys in SaveLoad only last until the next Draw.
+                // Clicking the map label cycles maps 1 to 9. SaveLoad keeps mapNumHolder in step
+                // with the number keys, so the label cycles on from the map they chose.
                 mapNumHolder = (mapNumHolder + 1) % 9;
             }
             currentMapNumber = mapNumHolder + 1;

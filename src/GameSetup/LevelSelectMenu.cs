@@ -59,10 +59,12 @@ namespace GameSetup
 
             loadingSprite = new Sprite(ContentLoader.loadingScreen, Vector2.Zero);
 
-            // Arcade mode skips the level choice and goes straight to difficulty for level 1.
+            // Arcade mode skips the level choice and goes straight to difficulty for level 1,
+            // which is always open.
             if (StateManager.currentGameMode == GameMode.Arcade)
             {
                 levelSelected = true;
+                canPlayLevel = true;
                 StateManager.currentLevel = 1;
             }
         }

@@ -64,6 +64,7 @@ namespace Allure.Tests
         {
             F.Keys.Clear();
             Guide.SimulateTrialMode = true;
+            StateManager.currentGameMode = GameMode.Campaign;
         }
 
         protected void Frames(int n = 1)

@@ -148,6 +148,31 @@ namespace Allure.Tests
         }
 
         [Fact]
+        public void Job06_ArcadeOpensOnTheDifficultiesOfAnOpenLevelOne()
+        {
+            Begin(GameState.MainMenu);
+            StateManager.ChangeMode(GameMode.Arcade); // as the sign-in menu's Arcade entry does
+            Go(GameState.LevelSelect);
+            Frames();
+
+            Assert.Equal(0, RedPixels(new Rectangle(200, 300, 500, 80))); // no "Level Locked"
+            Press(Keys.A); // Medium
+            Frames(2);
+            Assert.Equal(GameState.ButtonInfoScreen, StateManager.currentState);
+            Assert.Equal(1, StateManager.currentLevel);
+        }
+
+        /// <summary>Counts the plainly red pixels the last frame drew into the game's render target there.</summary>
+        int RedPixels(Rectangle area)
+        {
+            var target = (Microsoft.Xna.Framework.Graphics.RenderTarget2D)typeof(Game1)
+                .GetField("renderTarget", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Game);
+            var pixels = new Color[area.Width * area.Height];
+            target.GetData(0, area, pixels, 0, pixels.Length);
+            return pixels.Count(c => c.R > 200 && c.G < 60 && c.B < 60);
+        }
+
+        [Fact]
         public void Job07_LevelLoadsItsMapsEnemiesAndEndsWhenItsBossDies()
         {
             Begin(GameState.ButtonInfoScreen);

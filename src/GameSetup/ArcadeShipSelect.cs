@@ -69,12 +69,12 @@ namespace GameSetup
             }
 
 
-            // Confirm stores the highlighted ship only in this menu's equipment and starts play;
-            // it writes nothing to the save data.
+            // Confirm gives the highlighted ship to this menu's equipment and player one, then
+            // writes it to the save and starts play.
             if (ControllerManager.aJustPressed1 || ControllerManager.startJustPressed1)
             {
-                playerEquipment.currentShip = selectedShip;
-                ChangeState(GameState.PlayingState);
+                playerEquipment.currentShip = Player.Players[0].playerShip = selectedShip;
+                SaveAndExit();
             }
 
             #endregion

@@ -162,6 +162,21 @@ namespace Allure.Tests
             Assert.Equal(1, StateManager.currentLevel);
         }
 
+        [Fact]
+        public void Job06_ArcadeShipSelectGivesThePlayerAndTheSaveTheChosenShip()
+        {
+            Begin(GameState.MainMenu, slot => slot.playerShip = 0);
+            StateManager.ChangeMode(GameMode.Arcade);
+            Go(GameState.ArcadeShipSelect);
+
+            Press(Keys.Down, 2);
+            Press(Keys.A);
+
+            Assert.Equal(GameState.PlayingState, StateManager.currentState);
+            Assert.Equal(2, Player.Players[0].playerShip);
+            Assert.Equal(2, Slot.playerShip);
+        }
+
         /// <summary>Counts the plainly red pixels the last frame drew into the game's render target there.</summary>
         int RedPixels(Rectangle area)
         {

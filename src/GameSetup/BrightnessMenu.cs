@@ -87,7 +87,7 @@ namespace GameSetup
             // This else branch is reached only when Down was not pressed this frame.
             if (ControllerManager.DownJustPressed(ControllerManager.playerOne) || ControllerManager.keyState.IsKeyDown(Keys.Down) && ControllerManager.keyStateOld.IsKeyUp(Keys.Down))
             {
-                Config.brightness++; 
+                Config.brightness--; 
                 AudioContent.explosion1.Play();
             }
             else if (selectedItem == 2)

@@ -576,7 +576,7 @@ namespace GameSetup
                     gearItems[1] = ((PlayerEquipment.PlayerWeaponType)weaponSlotStructs[1].currentWeapon).ToString();
                     gearItems[2] = ((PlayerEquipment.ShipShield)playerEquipment.equippedShield).ToString();
                     gearItems[3] = ((PlayerEquipment.ShipEngine)playerEquipment.equippedArmor).ToString();
-                    gearItems[4] = ((PlayerEquipment.ShipSkins)selectedShip).ToString();
+                    gearItems[4] = ((PlayerEquipment.ShipSkins)playerEquipment.currentShip).ToString();
 
                    for (int i = 0; i < loadoutItems.Count(); i++)
                    {
@@ -677,7 +677,7 @@ namespace GameSetup
                         if(weaponSlotStructs[selectedWeaponSlot].purchasedWeapons.Contains(i))
                             tntColor = Color.White;
 
-                        if (weaponSlotStructs[selectedWeaponSlot].currentWeapon == i)
+                        if (weaponSlotStructs[selectedWeaponSlot].currentWeapon == weaponSlotStructs[selectedWeaponSlot].availableWeapons[i])
                             tntColor = Color.Blue;
 
                         if (i == selectedWeapon)

@@ -203,8 +203,8 @@ if(currentGameMode==GameMode.Campaign||currentGameMode==GameMode.Arcade)
     {
         float shotsFiredFloat = Config.shotsfiredInRound;
         float HitsFloat = Config.shotsThatHitAnEnemyInRound;
-        // No shots fired gives 0/0, which turns into NaN and is shown as such.
-        float accuracy = (HitsFloat / shotsFiredFloat) * 100;
+        // No shots fired shows 0% rather than the NaN that 0/0 gives.
+        float accuracy = shotsFiredFloat == 0 ? 0 : (HitsFloat / shotsFiredFloat) * 100;
 
         string[] displayParams = new string[]{
             currentLevel.ToString(),

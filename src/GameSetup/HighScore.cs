@@ -33,35 +33,41 @@ namespace GameSetup
             Vector3 lastPos = Vector3.Zero;
             // Each record holds a header line whose second word is an int, a name line, a line of
             // "x y z" ints, and a line with an int type. If a record is cut short, a later
-            // ReadLine returns null and Split throws.
-            while (streamReader.EndOfStream != true)
+            // ReadLine returns null and Split throws; the file is closed all the same.
+            try
             {
-                line = streamReader.ReadLine();
-                string[] splitData1 = line.Split(' ');
-                int indexNum = Convert.ToInt32(splitData1[1]);
-
-                line = streamReader.ReadLine();
-
-                string indexName = line;
-                line = streamReader.ReadLine();
-                string[] splitData = line.Split(' ');
-                // A position line with fewer than three words is logged by name and skipped, and
-                // lastPos keeps its previous value.
-                if (splitData.Length > 2)
+                while (streamReader.EndOfStream != true)
                 {
-                    x = Convert.ToInt32(splitData[0]);
-                    y = Convert.ToInt32(splitData[1]);
-                    Vector3 pos3 = new Vector3(x, y, Convert.ToInt32(splitData[2]));
-                    lastPos = pos3;
+                    line = streamReader.ReadLine();
+                    string[] splitData1 = line.Split(' ');
+                    int indexNum = Convert.ToInt32(splitData1[1]);
+
+                    line = streamReader.ReadLine();
+
+                    string indexName = line;
+                    line = streamReader.ReadLine();
+                    string[] splitData = line.Split(' ');
+                    // A position line with fewer than three words is logged by name and skipped, and
+                    // lastPos keeps its previous value.
+                    if (splitData.Length > 2)
+                    {
+                        x = Convert.ToInt32(splitData[0]);
+                        y = Convert.ToInt32(splitData[1]);
+                        Vector3 pos3 = new Vector3(x, y, Convert.ToInt32(splitData[2]));
+                        lastPos = pos3;
+                    }
+                    else
+                    {
+                        System.Console.WriteLine("read fail: " + indexName);
+                    }
+                    line = streamReader.ReadLine();
+                    int indexType = Convert.ToInt32(line);
                 }
-                else
-                {
-                    System.Console.WriteLine("read fail: " + indexName);
-                }
-                line = streamReader.ReadLine();
-                int indexType = Convert.ToInt32(line);
             }
-            streamReader.Close();
+            finally
+            {
+                streamReader.Close();
+            }
         }
 
         private void ClearFile(String file)

@@ -77,8 +77,9 @@ namespace GameSetup
             {
                 MediaPlayer.Stop();
                 MediaPlayer.Play(AudioContent.menuMusic);
-                // A handler is added every time this branch runs and is never removed, so more
-                // than one handler may start a track when playback stops.
+                // Removed before it is added, so only one handler starts a track when playback
+                // stops however often this branch runs.
+                MediaPlayer.MediaStateChanged -= MediaPlayer_MediaStateChanged;
                 MediaPlayer.MediaStateChanged += MediaPlayer_MediaStateChanged;
             }
 

@@ -630,14 +630,8 @@ namespace Allure
                     volumeMenu.Draw(spriteBatch, gameTime);
                     break;
 
+                // Game over reuses the level complete screen instance, as in Update.
                 case GameState.LevelCompleted:
-                    if (levelCompletedScreen == null)
-                    {
-                        levelCompletedScreen = new LevelCompleteScreen(this);
-                    }
-                    levelCompletedScreen.Draw(spriteBatch);
-                    break;
-
                 case GameState.GameOver:
                     if (levelCompletedScreen == null)
                     {

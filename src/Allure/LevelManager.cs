@@ -314,15 +314,15 @@ namespace Allure
 
             string line = "";
 
-            // The map file is read in records of eight lines: "<word> <count>", the enemy type, "x
-            // y" for position, "x y" for the other position, the delay in ms, the offset in ms,
-            // the AI script number and the weapon powerup number. A short or badly formed record
+            // The map file is read in records of eight lines: "<word> <number>", the enemy type, "x
+            // y" for position, "x y" for the other position, the AI script number, the health,
+            // the weapon powerup number and the flag. A short or badly formed record
             // throws, from ReadLine returning null or from Convert.
             while (!streamReader.EndOfStream)
             {
                 line = streamReader.ReadLine();
                 string[] sp = line.Split(' ');
-                int numberOfEnemies = Convert.ToInt32(sp[1]);
+                int enemyNumber = Convert.ToInt32(sp[1]);
 
                 line = streamReader.ReadLine();
                 string enemyType = line;
@@ -333,24 +333,24 @@ namespace Allure
 
                 line = streamReader.ReadLine();
                 sp = line.Split(' ');
-                Vector2 whileNotOffsetScreenPosition = new Vector2(Convert.ToInt32(sp[0]), Convert.ToInt32(sp[1]));
-
-                line = streamReader.ReadLine();
-                int delayInMS = Convert.ToInt32(line);
-
-                line = streamReader.ReadLine();
-                int offsetInMS = Convert.ToInt32(line);
+                Vector2 movedPosition = new Vector2(Convert.ToInt32(sp[0]), Convert.ToInt32(sp[1]));
 
                 line = streamReader.ReadLine();
                 int aiScript = Convert.ToInt32(line);
+
+                line = streamReader.ReadLine();
+                int health = Convert.ToInt32(line);
+
                 line = streamReader.ReadLine();
                 int weaponPowerup = Convert.ToInt32(line);
+                line = streamReader.ReadLine();
+                int flag = Convert.ToInt32(line);
 
                 // The instance itself is not kept. The EnemyFromFile constructor is expected to
                 // add the pending spawns to the static EnemyFromFile.enemies list, which the next
                 // line counts.
-                EnemyFromFile eff = new EnemyFromFile(numberOfEnemies, enemyType, position,
-                    whileNotOffsetScreenPosition, delayInMS, offsetInMS, aiScript, weaponPowerup);
+                EnemyFromFile eff = new EnemyFromFile(enemyNumber, enemyType, position,
+                    movedPosition, aiScript, health, weaponPowerup, flag);
 
 
                 // This is reset after every record, so it ends up as the total number of pending

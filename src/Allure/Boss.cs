@@ -89,24 +89,24 @@ namespace Allure
         /// </summary>
         private void SwitchAI() //Having 2 different scripts at one time out will cause vectors to conflict
         {
-            bool movementFlag = false;
-            bool weaponFlag = false;
+            bool sameMovement = false;
+            bool weaponChanged = false;
 
-            // movementFlag is true when the movement script is the same as on the previous frame.
+            // sameMovement is true when the movement script is the same as on the previous frame.
             // It is read only by the "Station Core Glow" weapon script 0.
             if (this.previousMovementScriptNumber == movementScriptNumber)
             {
-                movementFlag = true;
+                sameMovement = true;
             }
 
             this.previousMovementScriptNumber = movementScriptNumber;
 
-            // weaponFlag is true only on the frame the weapon script differs from the previous
+            // weaponChanged is true only on the frame the weapon script differs from the previous
             // frame. Both previous fields start at -1, so the very first frame always counts as a
             // change.
             if (this.previousWeaponScriptNumber != weaponScriptNumber)
             {
-                weaponFlag = true;
+                weaponChanged = true;
             }
 
             this.previousWeaponScriptNumber = weaponScriptNumber;
@@ -115,7 +115,7 @@ namespace Allure
             // and rotation offsets go back to zero. A new rotating pattern therefore starts
             // straight ahead instead of where the last pattern left off. Null slots are skipped,
             // because only the slots a loader filled hold weapons.
-            if (weaponFlag == true)
+            if (weaponChanged == true)
             {
                 this.weaponOffset = 0;
                 foreach (Weapon w in weapons)
@@ -1375,7 +1375,7 @@ namespace Allure
                             // While the movement script is unchanged from the previous frame, this
                             // pins the movement timer at 3 seconds and holds the sweep angle at
                             // Pi/2 on every such frame.
-                            if (movementFlag == true)
+                            if (sameMovement == true)
                             {
                                 this.moveScriptTimer.timer = 3;
                                 weaponOffset = MathHelper.PiOver2;

@@ -1654,7 +1654,7 @@ namespace Allure
                 // seconds. For example, a 16 ms frame takes off 0.016.
                 if (this.fireTimer[0] > 0)
                 {
-                    this.fireTimer[0] -= (float)(gameTime.ElapsedGameTime.Milliseconds / 1000f);
+                    this.fireTimer[0] -= gameTime.ElapsedGameTime.Milliseconds / 1000f;
                 }
                 // The world scroll is set to zero on every active frame. This overrides the reset
                 // to max speed done on inactive frames.

@@ -697,7 +697,7 @@ namespace Allure
 
             DifficultySettings.DifficultySettingsSturct settings = DifficultySettings.CurrentSettings(difficulty);
 
-            Enemy newEnemy = EnemyInit.SpawnType(enemyFromFile.enemytype.ToString(),
+            Enemy newEnemy = EnemyInit.SpawnType(enemyFromFile.enemytype,
                      new Vector2(enemyFromFile.pos.X, enemyFromFile.pos.Y));
 
 
@@ -705,7 +705,7 @@ namespace Allure
 
             // Bosses are recognised by their class name containing "Boss". Spawning one marks the
             // level as ending once no boss is left alive.
-            if (!newEnemy.GetType().Name.ToString().Contains("Boss"))
+            if (!newEnemy.GetType().Name.Contains("Boss"))
             {
                 newEnemy.weapon.speed = newEnemy.weapon.speed * settings.EnemyBulletSpeedModifier;
                 newEnemy.weapon.damage = (int)(newEnemy.weapon.damage * settings.EnemyDamageModifier);
@@ -795,7 +795,7 @@ namespace Allure
                         {
                             // Ramming an enemy costs the player a flat 15 and deals damage equal
                             // to the enemy's current health, which destroys it.
-                            Player.Players[p].TakeDamage((int)(15));
+                            Player.Players[p].TakeDamage(15);
                             Enemy.Enemies[i].TakeDamage(Enemy.Enemies[i].health);
                         }
                     }
@@ -1130,11 +1130,11 @@ namespace Allure
             }
             if (drawStartText)
             {
-                spriteBatch.DrawString(Fonts.kootenExtraLarge, "START!", new Vector2((int)Config.screenRectangle.Width / 2 - 200, (int)Config.screenRectangle.Height / 2), Color.Red);
+                spriteBatch.DrawString(Fonts.kootenExtraLarge, "START!", new Vector2(Config.screenRectangle.Width / 2 - 200, Config.screenRectangle.Height / 2), Color.Red);
             }
             if (drawReadyText)
             {
-                spriteBatch.DrawString(Fonts.kootenExtraLarge, "PREPARE TO START!", new Vector2((int)Config.screenRectangle.Width / 2 - 200, (int)Config.screenRectangle.Height / 2), Color.Red);
+                spriteBatch.DrawString(Fonts.kootenExtraLarge, "PREPARE TO START!", new Vector2(Config.screenRectangle.Width / 2 - 200, Config.screenRectangle.Height / 2), Color.Red);
             }
         }
         /// <summary>

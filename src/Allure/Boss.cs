@@ -54,14 +54,13 @@ namespace Allure
             this.Speed = new Vector2(speed);
 
             this.health = health;
-            Weapon nullWeapon = null;
             this.enemyType = type;
 
             // The list is filled with 10 nulls so that loaders can assign weapons by index.
             // Assigning to a List index requires that the index already exists.
             for (int i = 0; i < 10; i++) //Max boss guns = 10
             {
-                this.weapons.Add(nullWeapon);
+                this.weapons.Add(null);
             }
 
             // The boss is registered before the loader finishes setting it up, so the static list

@@ -136,8 +136,7 @@ namespace Allure
             DifficultySettings settings = LoadSettingsFromXML();
             // Matching is by the enum's ToString, so each preset Name must spell a Difficulty
             // member exactly, case included.
-            DifficultySettingsSturct outputSettings = settings.Difficulties.Where(n => n.Name == difficulty.ToString()).FirstOrDefault();
-            return outputSettings;
+            return settings.Difficulties.Where(n => n.Name == difficulty.ToString()).FirstOrDefault();
         }
     }
 }

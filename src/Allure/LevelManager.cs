@@ -349,7 +349,7 @@ namespace Allure
                 // The instance itself is not kept. The EnemyFromFile constructor is expected to
                 // add the pending spawns to the static EnemyFromFile.enemies list, which the next
                 // line counts.
-                EnemyFromFile eff = new EnemyFromFile(enemyNumber, enemyType, position,
+                new EnemyFromFile(enemyNumber, enemyType, position,
                     movedPosition, aiScript, health, weaponPowerup, flag);
 
 

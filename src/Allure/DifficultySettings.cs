@@ -37,7 +37,7 @@ namespace Allure
             Difficulties = new List<DifficultySettingsSturct>();
         }
 
-        public static DifficultySettings LoadSettingsFromXML()
+        public static DifficultySettings LoadSettings()
         {
             DifficultySettings settings = new DifficultySettings();
 
@@ -133,7 +133,7 @@ namespace Allure
         /// </summary>
         public static DifficultySettingsSturct CurrentSettings (Difficulty difficulty)
         {
-            DifficultySettings settings = LoadSettingsFromXML();
+            DifficultySettings settings = LoadSettings();
             // Matching is by the enum's ToString, so each preset Name must spell a Difficulty
             // member exactly, case included.
             return settings.Difficulties.Where(n => n.Name == difficulty.ToString()).FirstOrDefault();

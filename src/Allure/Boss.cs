@@ -504,7 +504,7 @@ namespace Allure
                             }
                             else
                             {
-                                if (this.Position.X < 1280 - this.Width / 2)
+                                if (this.Position.X < Config.screenRectangle.Width - this.Width / 2)
                                 {
                                     this.Position.X += Speed.X;
                                 }
@@ -550,7 +550,7 @@ namespace Allure
                                 else
                                     bossMovingLeft = false;
                             }
-                            else if (this.Position.X < 1280 - this.Width / 2)
+                            else if (this.Position.X < Config.screenRectangle.Width - this.Width / 2)
                             {
                                 this.Position.X += Speed.X;
                             }

@@ -606,10 +606,10 @@ namespace Allure
 
             foreach (var item in nebuleas)
             {
-                // 720 is used as the bottom of the screen. A nebula below it is recycled with a
+                // gameHeight is the bottom of the screen. A nebula below it is recycled with a
                 // new texture, rotation (0–6.27 rad), scale and x, and placed half its height
                 // above the top.
-                if (item.Position.Y < 720 + item.size().Y)
+                if (item.Position.Y < Config.gameHeight + item.size().Y)
                 {
                     item.Position.Y = item.Position.Y + (item.Scale / 2 + scrollSpeedModifier);
                 }

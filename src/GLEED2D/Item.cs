@@ -54,11 +54,11 @@ namespace GLEED2D
     public class TextureItem : Item
     {
         /// <summary>
-        /// Parallel cache shared by every level: stringList[i] is the file name for
+        /// Parallel cache shared by every level: filenamesList[i] is the file name for
         /// texturesList[i]. It is never cleared.
         /// </summary>
         public static List<Texture2D> texturesList = new List<Texture2D>();
-        public static List<string> stringList = new List<string>();
+        public static List<string> filenamesList = new List<string>();
 
         public float Rotation;
 
@@ -87,11 +87,11 @@ namespace GLEED2D
         {
 
             // A repeated file name reuses the same Texture2D instance instead of loading it again.
-            if (stringList.Contains(this.texture_filename))
+            if (filenamesList.Contains(this.texture_filename))
             {
-                for (int i=0;i<stringList.Count;i++)
+                for (int i=0;i<filenamesList.Count;i++)
                 {
-                    if (texture_filename == stringList[i])
+                    if (texture_filename == filenamesList[i])
                     {
                         this.texture = texturesList[i];
                         break;
@@ -154,7 +154,7 @@ namespace GLEED2D
 
                 this.texture = constructedTexture;
                 // Both lists are appended together so their indexes stay aligned.
-                stringList.Add(texture_filename);
+                filenamesList.Add(texture_filename);
                 texturesList.Add(this.texture);
 
             }

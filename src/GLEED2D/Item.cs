@@ -132,19 +132,15 @@ namespace GLEED2D
                         {
                             float alpha = clrArray[i].A / 255.0f;
 
-                            float red = 0.0f;
-                            float green = 0.0f;
-                            float blue = 0.0f;
-
-                            red = (float)clrVector.X;
-                            green = (float)clrVector.Y;
-                            blue = (float)clrVector.Z;
+                            float red = clrVector.X;
+                            float green = clrVector.Y;
+                            float blue = clrVector.Z;
 
                             red = red * alpha;
                             green = green * alpha;
                             blue = blue * alpha;
 
-                            Color color = new Color(red, green, blue, (float)(clrArray[i].A / 255.0f));
+                            Color color = new Color(red, green, blue, clrArray[i].A / 255.0f);
 
                             clrArray[i] = color;
                         }

@@ -29,8 +29,7 @@ namespace GLEED2D
         /// </summary>
         public CustomProperty clone()
         {
-            CustomProperty toRet = new CustomProperty(name,value,type,description);
-            return toRet;
+            return new CustomProperty(name,value,type,description);
         }
     }
 }

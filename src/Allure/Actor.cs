@@ -96,7 +96,7 @@ namespace Allure
         public float GetHealthPercentage()
         {
             if (health > 0)
-                return (float)health / (float)maxHealth;
+                return (float)health / maxHealth;
             else
                 return 0;
         }

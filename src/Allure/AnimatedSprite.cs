@@ -116,8 +116,8 @@ namespace Allure
             // example, a 200x100 texture with a 50x50 source gives a 4x2 sheet.
             if (source.HasValue)
             {
-                FrameSize.X = (float)source.Value.Width;
-                FrameSize.Y = (float)source.Value.Height;
+                FrameSize.X = source.Value.Width;
+                FrameSize.Y = source.Value.Height;
 
                 SheetSize.X = texture.Width / source.Value.Width;
                 SheetSize.Y = texture.Height / source.Value.Height;
@@ -177,12 +177,12 @@ namespace Allure
         /// The frameSize argument is ignored here. The whole texture becomes a single 1x1 frame.
         /// </summary>
         public AnimatedSprite(Texture2D texture, Vector2 position, Vector2 frameSize, Rectangle? source, bool centerOrigin)
-            : this(texture, position, source, Vector2.One, Color.White, 0f, Vector2.Zero, true, 0f, 50, Vector2.Zero, Vector2.One, new Vector2((float)(int)(texture.Width), (float)(int)(texture.Height)), Vector2.Zero, false, true, false, centerOrigin)
+            : this(texture, position, source, Vector2.One, Color.White, 0f, Vector2.Zero, true, 0f, 50, Vector2.Zero, Vector2.One, new Vector2(texture.Width, texture.Height), Vector2.Zero, false, true, false, centerOrigin)
         {
         }
 
         public AnimatedSprite(Texture2D texture, Vector2 position)
-            : this(texture, position, null, Vector2.One, Color.White, 0f, Vector2.Zero, true, 0f, 50, Vector2.Zero, Vector2.One, new Vector2((float)(int)(texture.Width), (float)(int)(texture.Height)), Vector2.Zero, false, true, false, true)
+            : this(texture, position, null, Vector2.One, Color.White, 0f, Vector2.Zero, true, 0f, 50, Vector2.Zero, Vector2.One, new Vector2(texture.Width, texture.Height), Vector2.Zero, false, true, false, true)
         {
         }
 

@@ -90,7 +90,7 @@ public class SimpleSprite
 
     public void DrawCollisionRectangle(CustomSpriteBatch spriteBatch)
     {
-        spriteBatch.Draw(ContentLoader.nullTexture, new Rectangle((int)((float)CollisionRectangle.X + Texture2.Width / 2 * Scale), (int)((float)CollisionRectangle.Y + Texture2.Height / 2 * Scale), CollisionRectangle.Width, CollisionRectangle.Height), new Rectangle?(CollisionRectangle), Color.White, 0f, new Vector2((float)Texture2.Width * Scale / 2f, (float)Texture2.Height * Scale / 2f), SpriteEffects.None, 0f);
+        spriteBatch.Draw(ContentLoader.nullTexture, new Rectangle((int)(CollisionRectangle.X + Texture2.Width / 2 * Scale), (int)(CollisionRectangle.Y + Texture2.Height / 2 * Scale), CollisionRectangle.Width, CollisionRectangle.Height), new Rectangle?(CollisionRectangle), Color.White, 0f, new Vector2(Texture2.Width * Scale / 2f, Texture2.Height * Scale / 2f), SpriteEffects.None, 0f);
     }
 
     public virtual void Remove()
@@ -103,7 +103,7 @@ public class SimpleSprite
 	{
 		get
 		{
-			return new Rectangle((int)(this.Position.X - this.Origin.X * this.Scale), (int)(this.Position.Y - this.Origin.Y * this.Scale), (int)((float)this.Texture2.Width * this.Scale), (int)((float)this.Texture2.Height * this.Scale));
+			return new Rectangle((int)(this.Position.X - this.Origin.X * this.Scale), (int)(this.Position.Y - this.Origin.Y * this.Scale), (int)(this.Texture2.Width * this.Scale), (int)(this.Texture2.Height * this.Scale));
         }
     }
 
@@ -129,7 +129,7 @@ public class SimpleSprite
     {
         get
         {
-            return new BoundingRectangle((float)(this.Position.X - this.boundingOrigin.X), (float)(this.Position.Y - this.boundingOrigin.Y), (float)this.boundingSize.X, (float)this.boundingSize.Y);
+            return new BoundingRectangle(this.Position.X - this.boundingOrigin.X, this.Position.Y - this.boundingOrigin.Y, this.boundingSize.X, this.boundingSize.Y);
         }
     }
 

@@ -78,7 +78,7 @@ namespace Allure
         /// </summary>
         public static double GetAngle(Vector2 pos1, Vector2 pos2)
         {
-            double angle = Math.Atan((double)((pos2.X - pos1.X) / (pos2.Y - pos1.Y)));
+            double angle = Math.Atan((pos2.X - pos1.X) / (pos2.Y - pos1.Y));
             
             if(pos2.Y<pos1.Y)
             {
@@ -122,7 +122,7 @@ namespace Allure
             Single fromAngle = (float)(VectorMath.GetAngleFromDirection(currentDirection) - Math.PI);
             Single toAngle = (float)(VectorMath.GetAngleFromDirection(desiredDirection) - Math.PI);
 
-            float dif = (float)Math.Abs(fromAngle) - (float)Math.Abs(toAngle);
+            float dif = Math.Abs(fromAngle) - Math.Abs(toAngle);
 
             rotationSpeed *= 0.01f;
 
@@ -131,7 +131,7 @@ namespace Allure
             if (dif > Math.PI)
                 dif = MathHelper.Pi;
 
-            if ((float)Math.Abs(fromAngle) < (float)Math.Abs(toAngle))
+            if (Math.Abs(fromAngle) < Math.Abs(toAngle))
             {
                 if (dif > Math.PI)
                 {
@@ -146,7 +146,7 @@ namespace Allure
                     fromAngle -= rotationSpeed;
                 }
             }
-            else if ((float)Math.Abs(fromAngle) > (float)Math.Abs(toAngle))
+            else if (Math.Abs(fromAngle) > Math.Abs(toAngle))
             {
                 if (dif > Math.PI)
                 {

@@ -26,18 +26,12 @@ namespace Allure
 
         public static Vector2 Add(Vector2 v1, Vector2 v2)
         {
-            Vector2 v3 = Vector2.Zero;
-
-            v3 = Vector2.Add(v1, v2);
-            return v3;
+            return Vector2.Add(v1, v2);
         }
 
         public static Vector2 Subract(Vector2 v1, Vector2 v2)
         {
-            Vector2 v3 = Vector2.Zero;
-
-            v3 = Vector2.Subtract(v1, v2);
-            return v3;
+            return Vector2.Subtract(v1, v2);
         }
 
         public static Vector2 Scale(Vector2 v, float scaler)
@@ -203,19 +197,12 @@ namespace Allure
 
         public float GetRotationRadiansFromDegrees(float degrees)
         {
-            float radians = 0f;
-
-            radians = (float)MathHelper.ToRadians(degrees);
-
-            return radians;
+            return MathHelper.ToRadians(degrees);
         }
 
         public float GetDegreesFromRadian(float radians)
         {
-            float degrees = 0f;
-            degrees = MathHelper.ToDegrees(radians);
-
-            return degrees;
+            return MathHelper.ToDegrees(radians);
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace Allure
             return Vector2.Add(v1, v2);
         }
 
-        public static Vector2 Subract(Vector2 v1, Vector2 v2)
+        public static Vector2 Subtract(Vector2 v1, Vector2 v2)
         {
             return Vector2.Subtract(v1, v2);
         }

@@ -144,13 +144,13 @@ public class SimpleSprite
     /// </summary>
     public static Enemy GetClosestEnemy(SimpleSprite actor)
 	{
-		float num = 10000f;
+		float closestDistance = 10000f;
 		int index = 0;
 		for (int i = 0; i < Enemy.Enemies.Count; i++)
 		{
-			if (!Enemy.Enemies[i].Equals(actor) && num > Vector2.Distance(Enemy.Enemies[i].Position, actor.Position))
+			if (!Enemy.Enemies[i].Equals(actor) && closestDistance > Vector2.Distance(Enemy.Enemies[i].Position, actor.Position))
 			{
-				num = Vector2.Distance(Enemy.Enemies[i].Position, actor.Position);
+				closestDistance = Vector2.Distance(Enemy.Enemies[i].Position, actor.Position);
 				index = i;
 			}
 		}

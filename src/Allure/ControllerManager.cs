@@ -544,11 +544,11 @@ namespace Allure
 			bool check = false;
 
 			var pressed = fixedPadState[index].IsButtonDown(button);
-			var oldpressed = fixedOldPadState[index].IsButtonUp(button);
+			var wasUp = fixedOldPadState[index].IsButtonUp(button);
 
 			if (pressed == true)
 			{
-				if (oldpressed == true)
+				if (wasUp == true)
 				{
 					check = true;
 				}

@@ -305,15 +305,14 @@ thopter3, thopter4, valkyre, valkyre2, valkyre3, valkyre4, weaver, weaver2, weav
             // Splits only on '/', so a path written with "//" yields empty entries between
             // segments, but the last entry is still the file name as long as the path does not end
             // in a slash.
-            string[] temp = filepath.Split('/');
+            string[] pathParts = filepath.Split('/');
             // The "./" prefix is joined onto every path before loading, so callers pass paths
             // relative to the content root without it.
-            string temp2 = "./";
-            Texture2D texture = Content.Load<Texture2D>(temp2 + filepath);
+            Texture2D texture = Content.Load<Texture2D>("./" + filepath);
             // Name is overwritten on the returned instance. The same asset path loaded twice from
             // one ContentManager comes back as the cached object, so a later call renames the
             // shared texture too.
-            texture.Name = temp[temp.Count() - 1];
+            texture.Name = pathParts[pathParts.Count() - 1];
             return texture;
         }
         /// <summary>

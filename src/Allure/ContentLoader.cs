@@ -324,30 +324,30 @@ thopter3, thopter4, valkyre, valkyre2, valkyre3, valkyre4, weaver, weaver2, weav
         {
             // The table is rebuilt on every call. Each key may be added only once, or Add throws
             // ArgumentException.
-            Dictionary<Buttons, Rectangle> Dic = new Dictionary<Buttons, Rectangle>();
-            Dic.Add(Buttons.LeftStick, new Rectangle(0, 0, 153, 188));
+            Dictionary<Buttons, Rectangle> buttonAreas = new Dictionary<Buttons, Rectangle>();
+            buttonAreas.Add(Buttons.LeftStick, new Rectangle(0, 0, 153, 188));
             // All four D-pad directions map to the same area, so the strip has one shared D-pad
             // icon.
-            Dic.Add(Buttons.DPadDown, new Rectangle(153, 0, 186, 188));
-            Dic.Add(Buttons.DPadUp, new Rectangle(153, 0, 186, 188));
-            Dic.Add(Buttons.DPadLeft, new Rectangle(153, 0, 186, 188));
-            Dic.Add(Buttons.DPadRight, new Rectangle(153, 0, 186, 188));
-            Dic.Add(Buttons.RightStick, new Rectangle(339, 0, 151, 188));
-            Dic.Add(Buttons.Back, new Rectangle(490, 0, 83, 188));
-            Dic.Add(Buttons.BigButton, new Rectangle(573, 0, 138, 188));
-            Dic.Add(Buttons.Start, new Rectangle(711, 0, 86, 188));
-            Dic.Add(Buttons.X, new Rectangle(797, 0, 80, 188));
-            Dic.Add(Buttons.A, new Rectangle(877, 0, 80, 188));
-            Dic.Add(Buttons.Y, new Rectangle(957, 0, 80, 188));
-            Dic.Add(Buttons.B, new Rectangle(1037, 0, 80, 188));
-            Dic.Add(Buttons.RightShoulder, new Rectangle(1117, 0, 218, 188));
-            Dic.Add(Buttons.RightTrigger, new Rectangle(1335, 0, 88, 188));
-            Dic.Add(Buttons.LeftTrigger, new Rectangle(1423, 0, 88, 188));
-            Dic.Add(Buttons.LeftShoulder, new Rectangle(1511, 0, 218, 188));
+            buttonAreas.Add(Buttons.DPadDown, new Rectangle(153, 0, 186, 188));
+            buttonAreas.Add(Buttons.DPadUp, new Rectangle(153, 0, 186, 188));
+            buttonAreas.Add(Buttons.DPadLeft, new Rectangle(153, 0, 186, 188));
+            buttonAreas.Add(Buttons.DPadRight, new Rectangle(153, 0, 186, 188));
+            buttonAreas.Add(Buttons.RightStick, new Rectangle(339, 0, 151, 188));
+            buttonAreas.Add(Buttons.Back, new Rectangle(490, 0, 83, 188));
+            buttonAreas.Add(Buttons.BigButton, new Rectangle(573, 0, 138, 188));
+            buttonAreas.Add(Buttons.Start, new Rectangle(711, 0, 86, 188));
+            buttonAreas.Add(Buttons.X, new Rectangle(797, 0, 80, 188));
+            buttonAreas.Add(Buttons.A, new Rectangle(877, 0, 80, 188));
+            buttonAreas.Add(Buttons.Y, new Rectangle(957, 0, 80, 188));
+            buttonAreas.Add(Buttons.B, new Rectangle(1037, 0, 80, 188));
+            buttonAreas.Add(Buttons.RightShoulder, new Rectangle(1117, 0, 218, 188));
+            buttonAreas.Add(Buttons.RightTrigger, new Rectangle(1335, 0, 88, 188));
+            buttonAreas.Add(Buttons.LeftTrigger, new Rectangle(1423, 0, 88, 188));
+            buttonAreas.Add(Buttons.LeftShoulder, new Rectangle(1511, 0, 218, 188));
 
             // A button with no entry here makes the indexer throw KeyNotFoundException rather than
             // returning an empty rectangle.
-            return Dic[button];
+            return buttonAreas[button];
 
         }
 

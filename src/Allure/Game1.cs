@@ -698,9 +698,6 @@ namespace Allure
                 {
                     levelManager = new LevelManager(this, StateManager.currentLevel);
                     this.Components.Add(levelManager);
-
-                    Object whatever1 = this.Components[0].ToString();
-                    Object whatever2 = this.Components[0].ToString();
                 }
                 else
                 {

@@ -67,8 +67,8 @@ namespace Allure
             graphics = new GraphicsDeviceManager(this);
             Content.RootDirectory = "Content";
 
-            GamerServicesComponent GGW = new GamerServicesComponent(this);
-            Components.Add(GGW);
+            GamerServicesComponent gamerServices = new GamerServicesComponent(this);
+            Components.Add(gamerServices);
 
             // Seeded from the current minute, so runs started within the same minute get the same
             // random sequence, including the music track choices.

@@ -113,8 +113,8 @@ namespace Allure
         {
             // Both angles are shifted by minus pi so they lie in the range from minus two pi to
             // zero before their sizes are compared.
-            Single fromAngle = (float)(VectorMath.GetAngleFromDirection(currentDirection) - Math.PI);
-            Single toAngle = (float)(VectorMath.GetAngleFromDirection(desiredDirection) - Math.PI);
+            float fromAngle = (float)(VectorMath.GetAngleFromDirection(currentDirection) - Math.PI);
+            float toAngle = (float)(VectorMath.GetAngleFromDirection(desiredDirection) - Math.PI);
 
             float dif = Math.Abs(fromAngle) - Math.Abs(toAngle);
 

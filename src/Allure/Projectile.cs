@@ -121,7 +121,7 @@ public class Projectile : SimpleSprite
 		Direction = VectorMath.Normalize(Direction);
 		Alive = true;
 		this.homing = homing;
-		if (this.homing && lifeTime > 0.4000000059604645)
+		if (this.homing && lifeTime > 0.4f)
 		{
 			if (this.actorType == ActorType.Boss || this.actorType == ActorType.Enemy)
 			{
@@ -148,8 +148,8 @@ public class Projectile : SimpleSprite
 		{
 			// Counted in seconds from whole milliseconds. After maxLifeTime (4 s by default) the
 			// projectile dies.
-			lifeTime += (float)gameTime.ElapsedGameTime.Milliseconds / 1000f;
-			if (lifeTime > (double)maxLifeTime)
+			lifeTime += gameTime.ElapsedGameTime.Milliseconds / 1000f;
+			if (lifeTime > maxLifeTime)
 			{
 				Alive = false;
 			}
@@ -194,12 +194,12 @@ public class Projectile : SimpleSprite
 			{
 				Alive = false;
 			}
-			RotationRadians = (float)VectorMath.GetAngleFromDirection(Direction) + MathHelper.PiOver2;
+			RotationRadians = VectorMath.GetAngleFromDirection(Direction) + MathHelper.PiOver2;
 			// Movement is scaled to a 16 ms frame: at 33 ms the step is about 2.06 × Speed.
-			Position += Direction * (float)Speed * ((float)gameTime.ElapsedGameTime.Milliseconds / 16f);
+			Position += Direction * (float)Speed * (gameTime.ElapsedGameTime.Milliseconds / 16f);
 			// Keeps the collision rectangle centred on Position.
-			CollisionRectangle.X = (int)(Position.X - (float)CollisionRectangle.Width / 2f);
-			CollisionRectangle.Y = (int)(Position.Y - (float)CollisionRectangle.Height / 2f);
+			CollisionRectangle.X = (int)(Position.X - CollisionRectangle.Width / 2f);
+			CollisionRectangle.Y = (int)(Position.Y - CollisionRectangle.Height / 2f);
 		}
 		else
 		{
@@ -255,7 +255,7 @@ public class Projectile : SimpleSprite
 
 	public void ChangeCollisionRectangle(float widthScale, float heightScale)
 	{
-		CollisionRectangle = new Rectangle(CollisionRectangle.X, CollisionRectangle.Y, (int)((float)texture.Width * widthScale), (int)((float)texture.Height * heightScale));
+		CollisionRectangle = new Rectangle(CollisionRectangle.X, CollisionRectangle.Y, (int)(texture.Width * widthScale), (int)(texture.Height * heightScale));
 	}
 
 	public string Name

@@ -314,8 +314,8 @@ namespace Allure
                         }
                         else if (stopTime > 3 && velocity.Y < .5f)
                         {
-                            velocity.X = (float)(Config.random.Next(-50, 50) / 10f);
-                            velocity.Y = (float)(Config.random.Next(-50, 50) / 10f);
+                            velocity.X = Config.random.Next(-50, 50) / 10f;
+                            velocity.Y = Config.random.Next(-50, 50) / 10f;
                         }
                         break;
 
@@ -460,7 +460,7 @@ namespace Allure
 
                     if (GameSetup.StateManager.currentGameMode == GameMode.Arcade && enemyType != EnemyType.Rocket)
                     {
-                        PowerupSpawner.SpawnCoin(Position, (int)(maxHealth / 10));
+                        PowerupSpawner.SpawnCoin(Position, maxHealth / 10);
                     }
 
                     if ((GameSetup.StateManager.currentGameMode == GameMode.Arcade) && WeaponPowerup != WeaponPowerupType.None)

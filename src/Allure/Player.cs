@@ -568,7 +568,7 @@ namespace Allure
                     }
                     // Drains one energy per second, or half that with shield 2; the default 5
                     // energy lasts 5 s, or 10 s with shield 2.
-                    energy -= (float)(gameTime.ElapsedGameTime.Milliseconds / 1000f) / shieldModifier;
+                    energy -= (gameTime.ElapsedGameTime.Milliseconds / 1000f) / shieldModifier;
 
                     if (energy <= 0)
                     {
@@ -582,7 +582,7 @@ namespace Allure
                         // Recharges at a fifth of the drain rate: one energy per 5 s, so an empty
                         // default bar refills in 25 s. It can overshoot maxEnergy by up to one
                         // frame's gain.
-                        energy += ((float)gameTime.ElapsedGameTime.Milliseconds / 5000f);
+                        energy += (gameTime.ElapsedGameTime.Milliseconds / 5000f);
                     }
                 }
 
@@ -637,8 +637,8 @@ namespace Allure
                             }
 
                             turret[i].Source = new Rectangle(0, 0,
-                             (int)turret[i].texture.Width,
-                             (int)turret[i].texture.Height);
+                             turret[i].texture.Width,
+                             turret[i].texture.Height);
                         }
                     }
 

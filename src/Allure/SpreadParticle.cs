@@ -69,11 +69,11 @@ namespace Allure
             numParticles = Config.random.Next(minParticles, maxParticles);
             // Ranges are sampled in tenths: a minimum of 1.5 and a maximum of 3.0 pick from 15 to
             // 29, giving 1.5 to 2.9.
-            speed = (float)Config.random.Next((int)(minStartSpeed * 10f), (int)(maxInitialSpeed * 10f)) / 10f;
-            acceleration = (float)Config.random.Next((int)(minAcceleration*10f), (int)(maxAcceleration * 10f))/10f;
-            rotationSpeed = (float)Config.random.Next((int)(minRotationSpeed * 10f), (int)(maxRotationSpeed*10f))/10f;
-            lifeTime = (float)Config.random.Next((int)(minLifetime*10f), (int)(maxLifetime*10f))/10f;
-            scale = (float)Config.random.Next((int)(minScale*10f), (int)(maxScale*10f))/10f;
+            speed = Config.random.Next((int)(minStartSpeed * 10f), (int)(maxInitialSpeed * 10f)) / 10f;
+            acceleration = Config.random.Next((int)(minAcceleration*10f), (int)(maxAcceleration * 10f))/10f;
+            rotationSpeed = Config.random.Next((int)(minRotationSpeed * 10f), (int)(maxRotationSpeed*10f))/10f;
+            lifeTime = Config.random.Next((int)(minLifetime*10f), (int)(maxLifetime*10f))/10f;
+            scale = Config.random.Next((int)(minScale*10f), (int)(maxScale*10f))/10f;
 
         }
         public void Update(GameTime gameTime)

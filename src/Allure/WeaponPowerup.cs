@@ -37,7 +37,7 @@ internal class WeaponPowerup : Powerup
 			if (powerupInt == 3)
 			{
 				// Level 2 gives 1.0.
-				player.playerEquipment.playerWeapon[3].rateOfFire = (float)player.weaponLevel[powerupInt] * 0.5f;
+				player.playerEquipment.playerWeapon[3].rateOfFire = player.weaponLevel[powerupInt] * 0.5f;
 			}
 		}
 	}

@@ -64,17 +64,17 @@ namespace Allure
 
             Weapons weapons = (Weapons)xs.Deserialize(fs);
 
-            bool addWeapon = false;
+            bool alreadyListed = false;
             // Finds a weapon with the same name, actorIndex and actorType; a new weapon is added
             // only when there is none.
             foreach (var w in weapons.weaponsList)
             {
                 if (weapon.name == w.name && weapon.actorIndex == w.actorIndex && weapon.actorType == w.actorType)
                 {
-                    addWeapon = true;
+                    alreadyListed = true;
                 }
             }
-            if (!addWeapon)
+            if (!alreadyListed)
             {
                 weapons.weaponsList.Add(weapon);
             }

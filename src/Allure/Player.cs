@@ -656,12 +656,12 @@ namespace Allure
                         (int)turret[0].FrameSize.X,
                         (int)turret[0].FrameSize.Y);
 
-                        float leftStickVel = rightStick.Length();
+                        float rightStickLength = rightStick.Length();
                         rightStick = VectorMath.Normalize(rightStick);
 
 
                         // 0.01 is a dead zone so stick noise near rest doesn't fire the turrets.
-                        if (leftStickVel > .01)
+                        if (rightStickLength > .01)
                         {
                             for (int j = 0; j < 2; j++)
                             {

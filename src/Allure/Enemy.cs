@@ -22,7 +22,7 @@ namespace Allure
         public float stopTime;
         public float hitTime = 0.03f;
 
-        private WeaponPowerupType WeaponPowerup;
+        private WeaponPowerupType weaponPowerup;
         public EnemyType enemyType;
 
         public int flag;
@@ -34,7 +34,7 @@ namespace Allure
 
         public EnemyTurret turret;
         private bool hasTurret;
-        public WeaponPowerupType weaponPowerupType { get { return WeaponPowerup; } }
+        public WeaponPowerupType weaponPowerupType { get { return weaponPowerup; } }
         public Vector2 turretPosOffset = Vector2.Zero;
         public Vector2 turretOriginOffset = Vector2.Zero;
         public bool canTakeDamage = true;
@@ -170,20 +170,20 @@ namespace Allure
                 }
 
                 this.letRotate = true;
-                Vector2 temp = new Vector2(640, 360);
+                Vector2 targetPos = new Vector2(640, 360);
                 // The initial value is overwritten at once; all steering targets the first player.
-                temp = Player.Players[0].Position;
+                targetPos = Player.Players[0].Position;
 
                 switch (aiScript)
                 {
                     case Enemy.AIScript.Flock:
                         this.letRotate = true;
-                        velocity = Speed * VectorMath.RotateToDirection(velocity, VectorMath.GetDirection(Position, temp), 5);
+                        velocity = Speed * VectorMath.RotateToDirection(velocity, VectorMath.GetDirection(Position, targetPos), 5);
                         break;
 
                     case Enemy.AIScript.GotoRange:
                         this.letRotate = true;
-                        velocity = Speed * AI.GotoRange(Position, temp, OrbitRadius);
+                        velocity = Speed * AI.GotoRange(Position, targetPos, OrbitRadius);
                         break;
 
                     case Enemy.AIScript.StrafeLeft:
@@ -463,9 +463,9 @@ namespace Allure
                         PowerupSpawner.SpawnCoin(Position, maxHealth / 10);
                     }
 
-                    if ((GameSetup.StateManager.currentGameMode == GameMode.Arcade) && WeaponPowerup != WeaponPowerupType.None)
+                    if ((GameSetup.StateManager.currentGameMode == GameMode.Arcade) && weaponPowerup != WeaponPowerupType.None)
                     {
-                        PowerupSpawner.SpawnWeaponPowerup(WeaponPowerup, Position);
+                        PowerupSpawner.SpawnWeaponPowerup(weaponPowerup, Position);
                     }
                 }
 
@@ -483,7 +483,7 @@ namespace Allure
         {
             if (powerupNum != 0)
             {
-                this.WeaponPowerup = (WeaponPowerupType)powerupNum;
+                this.weaponPowerup = (WeaponPowerupType)powerupNum;
             }
         }
 
@@ -519,7 +519,7 @@ namespace Allure
             // Enemies farther than 10000 are ignored; if none qualify or the list holds only this
             // enemy, index 0 is returned, which can be this enemy itself. An empty list throws.
             float maxDistance = 10000;
-            int returnValue = 0;
+            int closestIndex = 0;
 
             for (int i = 0; i < Enemies.Count; i++)
             {
@@ -528,18 +528,18 @@ namespace Allure
                     if (maxDistance > Vector2.Distance(Enemies[i].Position, this.Position))
                     {
                         maxDistance = Vector2.Distance(Enemies[i].Position, this.Position);
-                        returnValue = i;
+                        closestIndex = i;
                     }
                 }
             }
 
-            return Enemies[returnValue].Position;
+            return Enemies[closestIndex].Position;
         }
 
         public static Enemy GetClosestEnemy(Actor actor)
         {
             float maxDistance = 10000;
-            int returnValue = 0;
+            int closestIndex = 0;
 
             for (int i = 0; i < Enemies.Count; i++)
             {
@@ -548,18 +548,18 @@ namespace Allure
                     if (maxDistance > Vector2.Distance(Enemies[i].Position, actor.Position))
                     {
                         maxDistance = Vector2.Distance(Enemies[i].Position, actor.Position);
-                        returnValue = i;
+                        closestIndex = i;
                     }
                 }
             }
 
-            return Enemies[returnValue];
+            return Enemies[closestIndex];
         }
 
         public static Enemy GetClosestEnemy(Vector2 position)
         {
             float maxDistance = 10000;
-            int returnValue = 0;
+            int closestIndex = 0;
 
             // Only on-screen enemies are candidates, but with none on screen the first list entry
             // is still returned; null only when the list is empty.
@@ -570,14 +570,14 @@ namespace Allure
                     if (maxDistance > Vector2.Distance(Enemies[i].Position, position))
                     {
                         maxDistance = Vector2.Distance(Enemies[i].Position, position);
-                        returnValue = i;
+                        closestIndex = i;
                     }
                 }
             }
 
             if (Enemies.Count > 0)
             {          
-                return Enemies[returnValue];
+                return Enemies[closestIndex];
             }
             else
             {

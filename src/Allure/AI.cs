@@ -51,12 +51,12 @@ namespace Allure
 
         public static Vector2 GotoRange(Vector2 enemyPos, Vector2 targetPos, int rangeRadius)
         {
-            Vector2 temp;
-            temp = targetPos - enemyPos;
+            Vector2 toTarget;
+            toTarget = targetPos - enemyPos;
             // A 20-unit dead band sits on each side of rangeRadius. With a range of 200 the enemy
             // flees under 180, closes in over 220 and holds still in between. The direction comes
             // from Players[0].
-            if (temp.Length() < rangeRadius - 20)//go in opposite direction
+            if (toTarget.Length() < rangeRadius - 20)//go in opposite direction
             {
                 return Flee(enemyPos, Player.Players[0].Position);
             }
@@ -90,12 +90,12 @@ namespace Allure
         /// <param name="targetPos">Target position</param>
         public static Vector2 Flee(Vector2 enemyPos, Vector2 targetPos)
         {
-            Vector2 temp;
-            temp = targetPos - enemyPos;
-            temp = VectorMath.Normalize(temp);
+            Vector2 toTarget;
+            toTarget = targetPos - enemyPos;
+            toTarget = VectorMath.Normalize(toTarget);
 
             // Negating the unit vector toward the target points it away.
-            return -temp;
+            return -toTarget;
         }
 
         public static Vector2 MoveDown(float speed)

@@ -162,20 +162,17 @@ namespace Allure
         public static Vector2 MoveRightWithScroll(Vector2 velocity, float speed)
         {
             // X is the given speed and Y follows the background scroll.
-            Vector2 temp = new Vector2(speed, Config.currentScrollSpeed.Y);
-            return temp;
+            return new Vector2(speed, Config.currentScrollSpeed.Y);
         }
         public static Vector2 MoveLeftWithScroll(Vector2 velocity, float speed)
         {
-            Vector2 temp = new Vector2(-speed, Config.currentScrollSpeed.Y);
-            return temp;
+            return new Vector2(-speed, Config.currentScrollSpeed.Y);
         }
         public static Vector2 Curve(Vector2 velocity, float curveSpeed)
         {
             // Vector2 is a struct, so the assignment changes only the local copy. The returned X
             // is larger by curveSpeed.
-            Vector2 temp = new Vector2(velocity.X = velocity.X + curveSpeed, velocity.Y);
-            return temp;
+            return new Vector2(velocity.X = velocity.X + curveSpeed, velocity.Y);
         }
         #endregion
 

@@ -9,8 +9,7 @@ namespace Allure
     {
         public static void Create(Vector2 position, float scale, int framesPerSecond, int type)
         {
-            Particle particle = null;
-            particle = new Particle(ContentLoader.explosionSheet, position, new Vector2(64), framesPerSecond);
+            Particle particle = new Particle(ContentLoader.explosionSheet, position, new Vector2(64), framesPerSecond);
             particle.currentFrame.Y = type;
             particle.Scale = new Vector2(scale);
             particle.MillisecondsPerFrame = framesPerSecond;
@@ -18,8 +17,7 @@ namespace Allure
         }
         public static void Create(Vector2 position, float scale, int framesPerSecond, int type, Texture2D texture, Vector2 frameSize)
         {
-            Particle particle = null;
-            particle = new Particle(texture, position, frameSize, framesPerSecond);
+            Particle particle = new Particle(texture, position, frameSize, framesPerSecond);
             particle.Scale = new Vector2(scale);
             particle.MillisecondsPerFrame = framesPerSecond;
             particle.Tint = Color.White;

@@ -188,7 +188,7 @@ namespace Allure
 
             // The Projectile constructor is given everything it needs, and the new instance is not
             // stored here.
-            Projectile currentProj = new Projectile(texture, firePos + posOffset, actorType, actorIndex, speed, 
+            new Projectile(texture, firePos + posOffset, actorType, actorIndex, speed, 
                                                     directionOffset, damage, homing, rotationOffset);
         }
 
@@ -203,26 +203,22 @@ namespace Allure
 
         public static Weapon EnemyNormalGun(Texture2D texture, ActorType actorType, int actorIndex)
         {
-            Weapon weap = new Weapon("Enemy Normal Gun", texture, actorType, actorIndex, 0.4f, 10, 10f, false, false, 0f, 1, false);
-            return weap.Clone();
+            return new Weapon("Enemy Normal Gun", texture, actorType, actorIndex, 0.4f, 10, 10f, false, false, 0f, 1, false).Clone();
         }
 
         public static Weapon EnemySpreadGun(Texture2D texture, ActorType actorType, int actorIndex)
         {
-            Weapon weap = new Weapon("Enemy Spread Gun", texture, actorType, actorIndex, 0.3f, 10, 10f, true, true, 0.1f, 4, false);
-            return weap.Clone();
+            return new Weapon("Enemy Spread Gun", texture, actorType, actorIndex, 0.3f, 10, 10f, true, true, 0.1f, 4, false).Clone();
         }
 
         public static Weapon EnemySpreadGun(Texture2D texture, ActorType actorType, int actorIndex, int bulletCount)
         {
-            Weapon weap = new Weapon("Enemy Spread Gun", texture, actorType, actorIndex, 0.3f, 10, 10f, true, true, 0.1f, bulletCount, false);
-            return weap.Clone();
+            return new Weapon("Enemy Spread Gun", texture, actorType, actorIndex, 0.3f, 10, 10f, true, true, 0.1f, bulletCount, false).Clone();
         }
 
         public static Weapon EnemyHomingMissile(Texture2D texture, ActorType actorType, int actorIndex)
         {
-            Weapon weap = new Weapon("Enemy Homing Missile", texture, actorType, actorIndex, 0.3f, 25, 6f, false, false, 0f, 1, true);
-            return weap.Clone();
+            return new Weapon("Enemy Homing Missile", texture, actorType, actorIndex, 0.3f, 25, 6f, false, false, 0f, 1, true).Clone();
         }
 
         public static Weapon EnemyGatlingGun(Texture2D texture, ActorType actorType, int actorIndex)
@@ -234,16 +230,14 @@ namespace Allure
 
         public static Weapon EnemyLaser(Texture2D texture, ActorType actorType, int actorIndex, int bulletCount)
         {
-            Weapon weap = new Weapon("Enemy Laser", texture, actorType, actorIndex, 0.3f, 10, 8f, true, false, 50f, bulletCount, false);
-            return weap.Clone();
+            return new Weapon("Enemy Laser", texture, actorType, actorIndex, 0.3f, 10, 8f, true, false, 50f, bulletCount, false).Clone();
         }
 
         public static Weapon EnemyBossCannon(Texture2D texture, ActorType actorType, int actorIndex, int bulletCount)
         {
             // A rate of 1000 gives a cooldown of 0.0005 seconds, which is shorter than a frame, so
             // it can fire again on the next update after a shot.
-            Weapon weap = new Weapon("Enemy Boss Laser", texture, actorType, actorIndex, 1000f, 20, 0f, true, false, 0f, bulletCount, false);
-            return weap.Clone();
+            return new Weapon("Enemy Boss Laser", texture, actorType, actorIndex, 1000f, 20, 0f, true, false, 0f, bulletCount, false).Clone();
         }
 
         public static Weapon ArcadePlayerMachineGun(ActorType actorType, PlayerIndex playerIndex)

@@ -9,7 +9,7 @@ namespace Allure
     {
         public static void Create(Vector2 position, float scale, int framesPerSecond, int type)
         {
-            Particle particle = new Particle(ContentLoader.explosionSheet, position, new Vector2(64), framesPerSecond);
+            Particle particle = new Particle(ContentLoader.explosionSheet, position, Config.sixtyFour, framesPerSecond);
             particle.currentFrame.Y = type;
             particle.Scale = new Vector2(scale);
             particle.MillisecondsPerFrame = framesPerSecond;

@@ -273,8 +273,8 @@ namespace Allure.LevelEditor
                     mousePos = new Vector2(mosX, mosY);
 
                     //Check to see if clicked
-                    bool holder = leftMouseDown;
-                    bool holder2 = rightMouseDown;
+                    bool wasLeftMouseDown = leftMouseDown;
+                    bool wasRightMouseDown = rightMouseDown;
             
                     //if left mouse button is down
                     if (mState.LeftButton == ButtonState.Pressed)
@@ -283,7 +283,7 @@ namespace Allure.LevelEditor
                         leftMouseDown = false;
 
                     //If mouse button is down but wasn't down last frame
-                    if (leftMouseDown && !holder)
+                    if (leftMouseDown && !wasLeftMouseDown)
                         mouseClick = true;
                     else
                         mouseClick = false;
@@ -299,7 +299,7 @@ namespace Allure.LevelEditor
                         rightMouseDown = false;
 
                     //If mouse button is down but wasn't down last frame
-                    if (rightMouseDown && !holder2)
+                    if (rightMouseDown && !wasRightMouseDown)
                         rightClick = true;
                     else
                         rightClick = false;

@@ -937,49 +937,49 @@ namespace Allure.LevelEditor
             // Always reads from the running Content folder, never from the second save path.
             streamReader = new StreamReader(File.Open("Content//Maps//map" + currentMapNumber+".txt",
                 FileMode.Open));
-            string strHolder = "";
+            string line = "";
 
             string enemyType;
             Vector2 enemyPreOffsetPos;
             int enemyAiScript;
             int enemyHealth;
             int enemyWeaponPowerup;
-            int _flag;
+            int enemyFlag;
 
             // Each record is eight lines in the order written by Write; a file whose last record
             // is cut short fails on a null ReadLine.
             while (!streamReader.EndOfStream)
             {
-                strHolder = streamReader.ReadLine();
+                line = streamReader.ReadLine();
                 //Now just over the item number
-                string[] strHoldArr = strHolder.Split(' ');
+                string[] lineParts = line.Split(' ');
 
                 // The header line must be "Enemy" followed by a space and a number; the number is
                 // parsed but not used, yet a missing or non-numeric value throws.
-                int holder = Convert.ToInt32(strHoldArr[1]);
+                int enemyNumber = Convert.ToInt32(lineParts[1]);
 
-                strHolder = streamReader.ReadLine();
-                enemyType = strHolder;
+                line = streamReader.ReadLine();
+                enemyType = line;
 
-                strHolder = streamReader.ReadLine();
-                strHoldArr = strHolder.Split(' ');
+                line = streamReader.ReadLine();
+                lineParts = line.Split(' ');
 
                 // Convert.ToInt32 on these fields throws if the saved coordinate is not a whole
                 // number, so the position line must hold integers only.
-                enemyPreOffsetPos = new Vector2(Convert.ToInt32(strHoldArr[0]), Convert.ToInt32(strHoldArr[1]));
+                enemyPreOffsetPos = new Vector2(Convert.ToInt32(lineParts[0]), Convert.ToInt32(lineParts[1]));
 
-                strHolder = streamReader.ReadLine();
-                strHoldArr = strHolder.Split(' ');
-                Vector2 enemyPos = new Vector2(Convert.ToInt32(strHoldArr[0]), Convert.ToInt32(strHoldArr[1]));
+                line = streamReader.ReadLine();
+                lineParts = line.Split(' ');
+                Vector2 enemyPos = new Vector2(Convert.ToInt32(lineParts[0]), Convert.ToInt32(lineParts[1]));
 
-                strHolder = streamReader.ReadLine();
-                enemyAiScript = Convert.ToInt32(strHolder);
-                strHolder = streamReader.ReadLine();
-                enemyHealth = Convert.ToInt32(strHolder);
-                strHolder = streamReader.ReadLine();
-                enemyWeaponPowerup = Convert.ToInt32(strHolder);
-                strHolder = streamReader.ReadLine();
-                _flag = Convert.ToInt32(strHolder);
+                line = streamReader.ReadLine();
+                enemyAiScript = Convert.ToInt32(line);
+                line = streamReader.ReadLine();
+                enemyHealth = Convert.ToInt32(line);
+                line = streamReader.ReadLine();
+                enemyWeaponPowerup = Convert.ToInt32(line);
+                line = streamReader.ReadLine();
+                enemyFlag = Convert.ToInt32(line);
 
                 Enemy enemy = null;
                     
@@ -1007,7 +1007,7 @@ namespace Allure.LevelEditor
                 }
                 enemy.aiScript = (Enemy.AIScript)enemyAiScript;
                 enemy.health = enemyHealth;
-                enemy.flag = _flag;
+                enemy.flag = enemyFlag;
                 mapEditorSprites.Add(enemy);
             }
             streamReader.Close();

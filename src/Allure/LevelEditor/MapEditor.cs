@@ -981,11 +981,9 @@ namespace Allure.LevelEditor
                 line = streamReader.ReadLine();
                 enemyFlag = Convert.ToInt32(line);
 
-                Enemy enemy = null;
-                    
                 // The stored position had the scroll removed on save, so the current total scroll
                 // is added back to place the enemy where it appears on screen now.
-                enemy = EnemyInit.SpawnType(Enemy.GetTypeFromString(enemyType), new Vector2(enemyPreOffsetPos.X + totalOffset.X,
+                Enemy enemy = EnemyInit.SpawnType(Enemy.GetTypeFromString(enemyType), new Vector2(enemyPreOffsetPos.X + totalOffset.X,
                     enemyPreOffsetPos.Y + totalOffset.Y));
                 //Sets the weapon powerup and tints it to its color
                 enemy.SetWeaponPowerup(enemyWeaponPowerup);

@@ -85,7 +85,7 @@ namespace Allure.LevelEditor
         bool mouseOverItem;
         int mouseItemIndex, mouseModelIndex;
         Enemy draggingSprite;
-        int draggingSpriteIndex;
+        int selectedSpriteIndex;
 
         Vector2 backgroundStartPos = new Vector2(0, 800);
         Vector2 toolBarPos = new Vector2(1125, 20);
@@ -340,7 +340,7 @@ namespace Allure.LevelEditor
                             if (rightClick)
                             {
                                 drawProperties = true;
-                                draggingSpriteIndex = i;
+                                selectedSpriteIndex = i;
                             }
 
                         }
@@ -706,9 +706,9 @@ namespace Allure.LevelEditor
 
                 if (drawProperties)
                 {
-                    // draggingSpriteIndex is set on right click and must still point into the list
+                    // selectedSpriteIndex is set on right click and must still point into the list
                     // while the panel is open.
-                    ShowEnemyProperties(mapEditorSprites[draggingSpriteIndex]);
+                    ShowEnemyProperties(mapEditorSprites[selectedSpriteIndex]);
                 }
 
 

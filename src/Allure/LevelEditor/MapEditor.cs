@@ -592,12 +592,12 @@ namespace Allure.LevelEditor
         }
 
         /// <summary>
-        /// Despite the name the value is a pixel distance; positive moves the level down the
+        /// The distance is in pixels; positive moves the level down the
         /// screen.
         /// </summary>
-        private void MoveCamerasUpDown(int direction)
+        private void MoveCamerasUpDown(int distance)
         {
-            offset.Y = direction;
+            offset.Y = distance;
             // totalOffset keeps the sum of every scroll so Write and Read can convert between
             // screen and map positions.
             totalOffset = totalOffset + offset;

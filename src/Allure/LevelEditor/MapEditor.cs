@@ -817,10 +817,10 @@ namespace Allure.LevelEditor
                     previousHealth = enemy.health;
                 }
 
-                // mouseChangeX is divided as an integer before the cast, so health moves in steps
+                // mouseChangeX is divided as an integer, so health moves in steps
                 // of 5 per 10 pixels of drag; a 37 pixel drag to the right adds 15, a 9 pixel drag
                 // adds nothing.
-                enemy.health = previousHealth + (int)(((float)(mouseChangeX / 10)) * 5);
+                enemy.health = previousHealth + (mouseChangeX / 10) * 5;
             }
 
             if (text.DrawClickText(100, 400, "PowerLevel  " + enemy.powerLevel.ToString(), mosX, mosY, leftMouseDown))
@@ -832,7 +832,7 @@ namespace Allure.LevelEditor
                 // One level per 20 pixels of drag from the value held at the press; a 45 pixel
                 // drag adds 2. Once the level passes 20 it is set back to 20 on the next frame the
                 // label is held.
-                enemy.powerLevel = enemy.powerLevel < 21 ? previousPwrLvl + (int)(((float)mouseChangeX / 20f)) : 20;
+                enemy.powerLevel = enemy.powerLevel < 21 ? previousPwrLvl + (int)(mouseChangeX / 20f) : 20;
             }
 
             if (text.DrawClickText(100, 450, "WeaponPowerup  " + enemy.weaponPowerupType.ToString(), mosX, mosY, mouseClick))

@@ -256,7 +256,7 @@ namespace Allure.LevelEditor
         /// </summary>
         void CreateItemRectDictionary()
         {
-            Rectangle textureRect = new Rectangle();
+            Rectangle itemRect = new Rectangle();
            
 
             frame = new Vector2(-1, 0);
@@ -275,12 +275,12 @@ namespace Allure.LevelEditor
                 }
 
               
-                // Despite its name, this rectangle is in screen space, not texture space; the
+                // This rectangle is in screen space, not texture space; the
                 // frame walk above does not affect it.
-                textureRect = new Rectangle((int)position.X, (int)(n * frameSize.Y * drawScale + startingOffset), (int)(frameSize.X * drawScale), (int)(frameSize.Y * drawScale));
+                itemRect = new Rectangle((int)position.X, (int)(n * frameSize.Y * drawScale + startingOffset), (int)(frameSize.X * drawScale), (int)(frameSize.Y * drawScale));
                 // Dictionary.Add throws on a duplicate key; this is safe here because each n
                 // appears once.
-                ItemRectDictionary.Add(n,textureRect);
+                ItemRectDictionary.Add(n,itemRect);
             }
         }
     }

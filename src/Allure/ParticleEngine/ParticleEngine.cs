@@ -91,14 +91,14 @@ namespace Allure.ParticleEngine
                 // Particle here is a value type.
                 particles[i].position = this.position;
 
-                Vector2 circle;
+                Vector2 randomDirection;
                 // Components are -1.00 to 0.99, a square spread rather than a circle, so diagonal
                 // particles move faster.
-                circle = new Vector2((rand.Next(-100, 100) / 100f), (rand.Next(-100, 100) / 100f));
+                randomDirection = new Vector2((rand.Next(-100, 100) / 100f), (rand.Next(-100, 100) / 100f));
                 // The casts apply before the multiply, so fractional speeds are truncated. For
                 // example, min 4 and max 8 give 4000 to 7999, which divides back to 4.0 to 7.999.
                 speed = (rand.Next((int)minMaxSpeed.X * 1000, (int)minMaxSpeed.Y * 1000) / 1000f);
-                particles[i].direction = new Vector2(circle.X * speed, circle.Y * speed);
+                particles[i].direction = new Vector2(randomDirection.X * speed, randomDirection.Y * speed);
 
                 // Thousandths give fractional limits; min .005 and max .07 give 5 to 69, so 0.005
                 // to 0.069.

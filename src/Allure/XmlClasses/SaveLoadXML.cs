@@ -20,7 +20,7 @@ namespace Allure.XmlClasses
         /// </summary>
         public static bool settingsLoadedPC = false;
         public static bool settingsLoadedXBox = false;
-        public static bool GameSaveRequested = false;
+        public static bool gameLoadRequested = false;
         static string resultString = "";
         public static bool gameSaveRequested = false;
         static string savedFileName = "AllureSaveGame";
@@ -498,7 +498,7 @@ namespace Allure.XmlClasses
                             container.Dispose();
                             settingsLoadedXBox = true;
                             loadResult = "Pass";
-                            GameSaveRequested = false;
+                            gameLoadRequested = false;
                         }
                         catch (System.Exception)
                         {
@@ -567,7 +567,7 @@ namespace Allure.XmlClasses
         public static void LoadPlayerDataXbox(PlayerIndex index)
         {
             resultString = "LoadXboxPlayerOne";
-            GameSaveRequested = true;
+            gameLoadRequested = true;
 
             try
             {
@@ -576,7 +576,7 @@ namespace Allure.XmlClasses
                     loadOrSave = "Load";
 
                     object result = "LoadXboxPlayerOne";
-                    GameSaveRequested = true;
+                    gameLoadRequested = true;
                     SaveLoadXML.result = Microsoft.Xna.Framework.Storage.StorageDevice.BeginShowSelector(index, new AsyncCallback(GetDevice), result);
                 }
             }

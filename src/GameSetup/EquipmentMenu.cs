@@ -269,9 +269,9 @@ namespace GameSetup
                         AudioContent.ricochet5.Play();
                     }
 
-                    selectorRedBox1.SetPosition = redBox1pos;
-                    selectorRedBox2.SetPosition = redBox2pos;
-                    selectorRedBox3.SetPosition = redBox3pos;
+                    selectorRedBox1.Position = redBox1pos;
+                    selectorRedBox2.Position = redBox2pos;
+                    selectorRedBox3.Position = redBox3pos;
 
                     if (ControllerManager.aJustPressed1 || ControllerManager.startJustPressed1)
                     {

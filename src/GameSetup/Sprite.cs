@@ -29,7 +29,7 @@ namespace GameSetup
                 if (Source.HasValue)
                     return Source.Value.Width * Scale.X;
                 else
-                    return Texture2.Width * Scale.X;
+                    return Texture.Width * Scale.X;
             }
         }
         public virtual float Height
@@ -39,19 +39,19 @@ namespace GameSetup
                 if (Source.HasValue)
                     return Source.Value.Height * Scale.Y;
                 else
-                    return Texture2.Height * Scale.Y;
+                    return Texture.Height * Scale.Y;
             }
         }
 
         public SpriteEffects SpriteEffects;
-        public Texture2D Texture2;
+        public Texture2D Texture;
         public Vector2 Scale;
         public Color Tint;
         public float RotationRadians;
         /// <summary>
-        /// SetPosition is the draw position, not a method.
+        /// Where Draw places the sprite.
         /// </summary>
-        public Vector2 SetPosition;
+        public Vector2 Position;
         public Vector2 Velocity;
         public bool Visible;
         public float Layer;
@@ -71,12 +71,12 @@ namespace GameSetup
         /// </summary>
         public Sprite(Texture2D texture, Vector2 position, Rectangle? source, Vector2 scale, Color tint, float rotationRadians, Vector2 velocity, bool visible, float layer, Vector2 collisionOffset)
         {
-            Texture2 = texture;
+            Texture = texture;
             Source = source;
             Scale = scale;
             Tint = tint;
             RotationRadians = rotationRadians;
-            SetPosition = position;
+            Position = position;
             Velocity = velocity;
             Visible = visible;
             Layer = layer;
@@ -114,20 +114,20 @@ namespace GameSetup
         public virtual void Update(GameTime gameTime, Rectangle clientBounds)
         {
             // Update the position using the Velocity
-            this.SetPosition += (this.Velocity += this.Speed);
+            this.Position += (this.Velocity += this.Speed);
         }
 
         public virtual void CenterOrigin()
         {
             // Uses integer division, so a 65-pixel-wide source gives an origin x of 32.
-            this.Origin = !this.Source.HasValue ? new Vector2(this.Texture2.Width / 2, this.Texture2.Height / 2) : new Vector2(this.Source.Value.Width / 2, this.Source.Value.Height / 2);
+            this.Origin = !this.Source.HasValue ? new Vector2(this.Texture.Width / 2, this.Texture.Height / 2) : new Vector2(this.Source.Value.Width / 2, this.Source.Value.Height / 2);
         }
 
         public virtual void Draw(CustomSpriteBatch spriteBatch)
         {
             // Layer and the SpriteEffects field are not passed in; depth is always 0 and no flip
             // is applied.
-            spriteBatch.Draw(this.Texture2, this.SetPosition, this.Source, this.Tint, this.RotationRadians, this.Origin, this.Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(this.Texture, this.Position, this.Source, this.Tint, this.RotationRadians, this.Origin, this.Scale, SpriteEffects.None, 0);
         }
 
         #endregion Methods

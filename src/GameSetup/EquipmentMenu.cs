@@ -671,7 +671,7 @@ namespace GameSetup
                         // affordability (red or green).
                         Color tntColor = Color.Green;
 
-                        if (PlayerEquipment.weaponCost[weaponSlotStructs[selectedWeaponSlot].availableWeapons[(int)i]] * PlayerEquipment.weaponCostModifier[selectedWeaponSlot] [i] > Player.Players[0].money)
+                        if (PlayerEquipment.weaponCost[weaponSlotStructs[selectedWeaponSlot].availableWeapons[i]] * PlayerEquipment.weaponCostModifier[selectedWeaponSlot] [i] > Player.Players[0].money)
                             tntColor = Color.Red;
 
                         if(weaponSlotStructs[selectedWeaponSlot].purchasedWeapons.Contains(i))
@@ -684,7 +684,7 @@ namespace GameSetup
                             tntColor = Color.Yellow;
 
                         spriteBatch.DrawString(Fonts.kooten, 
-                            ((PlayerEquipment.PlayerWeaponType)weaponSlotStructs[selectedWeaponSlot].availableWeapons[(int)i]).ToString(),
+                            ((PlayerEquipment.PlayerWeaponType)weaponSlotStructs[selectedWeaponSlot].availableWeapons[i]).ToString(),
                             new Vector2(equipmentItemStartPos.X, equipmentItemStartPos.Y + (equipmentItemSpacing * i)), tntColor);
                     }
 
@@ -710,13 +710,13 @@ namespace GameSetup
 
                     Color cost = Color.Green;
 
-                    if (PlayerEquipment.weaponCost[weaponSlotStructs[selectedWeaponSlot].availableWeapons[(int)selectedWeapon]] * PlayerEquipment.weaponCostModifier[selectedWeaponSlot] [(int)selectedWeapon]> Player.Players[0].money)
+                    if (PlayerEquipment.weaponCost[weaponSlotStructs[selectedWeaponSlot].availableWeapons[selectedWeapon]] * PlayerEquipment.weaponCostModifier[selectedWeaponSlot] [selectedWeapon]> Player.Players[0].money)
                             cost = Color.Red;
 
                     // The price is shown only for weapons not yet bought. Bought ones show "Owned"
                     // at the same spot.
                     if(!weaponSlotStructs[selectedWeaponSlot].purchasedWeapons.Contains(selectedWeapon))
-                        spriteBatch.DrawString(Fonts.kooten, (PlayerEquipment.weaponCost[(int)weaponSlotStructs[selectedWeaponSlot].availableWeapons[selectedWeapon]] * PlayerEquipment.weaponCostModifier[selectedWeaponSlot] [selectedWeapon]).ToString(),
+                        spriteBatch.DrawString(Fonts.kooten, (PlayerEquipment.weaponCost[weaponSlotStructs[selectedWeaponSlot].availableWeapons[selectedWeapon]] * PlayerEquipment.weaponCostModifier[selectedWeaponSlot] [selectedWeapon]).ToString(),
                             costPosition, cost);
                     else
                     {

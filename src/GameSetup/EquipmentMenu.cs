@@ -476,16 +476,16 @@ namespace GameSetup
             // Price is the base cost of the weapon type times a modifier for this slot and list
             // position, truncated to int. For example, a cost of 333 with a modifier of 0.75 gives
             // 249.75, and 249 is charged. Draw shows the untruncated product.
-            int costmodifier = (int)(PlayerEquipment.weaponCost[weaponSlotStructs[selectedWeaponSlot].availableWeapons[selectedWeapon]] * PlayerEquipment.weaponCostModifier [selectedWeaponSlot] [selectedWeapon]);
+            int price = (int)(PlayerEquipment.weaponCost[weaponSlotStructs[selectedWeaponSlot].availableWeapons[selectedWeapon]] * PlayerEquipment.weaponCostModifier [selectedWeaponSlot] [selectedWeapon]);
 
             // Money equal to the price is enough.
-            if (Player.Players[0].money >= costmodifier)
+            if (Player.Players[0].money >= price)
             {
                 // Stores the list index, not the weapon type, to match the Contains checks that
                 // use selectedWeapon.
                 weaponSlotStructs[selectedWeaponSlot].purchasedWeapons.Add(selectedWeapon);
 
-                Player.Players[0].money -= costmodifier;
+                Player.Players[0].money -= price;
 
                 couldPurchase = true;
             }
@@ -632,12 +632,12 @@ namespace GameSetup
                             (selectedWeaponSlot == i) ? Color.Yellow : slotStatusColor);
                     }
 
-                    string[] slotNames = new string[2];
-                    slotNames[0] = "Single Gun On The \nNose Of The Ship";
-                    slotNames[1] = "Dual Guns On The \nWings Of The Ship";
+                    string[] slotDescriptions = new string[2];
+                    slotDescriptions[0] = "Single Gun On The \nNose Of The Ship";
+                    slotDescriptions[1] = "Dual Guns On The \nWings Of The Ship";
 
                     // Indexed by selectedWeaponSlot, so it needs one entry for each weapon slot.
-                    spriteBatch.DrawString(Fonts.kootenSmall,slotNames[selectedWeaponSlot], new Vector2(85, 570), Color.White);
+                    spriteBatch.DrawString(Fonts.kootenSmall,slotDescriptions[selectedWeaponSlot], new Vector2(85, 570), Color.White);
 
                     Color costColor = Color.Green;
 
@@ -669,23 +669,23 @@ namespace GameSetup
                         // Later checks override earlier ones. The colour priority is cursor
                         // (yellow), then equipped (blue), then purchased (white), then
                         // affordability (red or green).
-                        Color tntColor = Color.Green;
+                        Color textColor = Color.Green;
 
                         if (PlayerEquipment.weaponCost[weaponSlotStructs[selectedWeaponSlot].availableWeapons[i]] * PlayerEquipment.weaponCostModifier[selectedWeaponSlot] [i] > Player.Players[0].money)
-                            tntColor = Color.Red;
+                            textColor = Color.Red;
 
                         if(weaponSlotStructs[selectedWeaponSlot].purchasedWeapons.Contains(i))
-                            tntColor = Color.White;
+                            textColor = Color.White;
 
                         if (weaponSlotStructs[selectedWeaponSlot].currentWeapon == weaponSlotStructs[selectedWeaponSlot].availableWeapons[i])
-                            tntColor = Color.Blue;
+                            textColor = Color.Blue;
 
                         if (i == selectedWeapon)
-                            tntColor = Color.Yellow;
+                            textColor = Color.Yellow;
 
                         spriteBatch.DrawString(Fonts.kooten, 
                             ((PlayerEquipment.PlayerWeaponType)weaponSlotStructs[selectedWeaponSlot].availableWeapons[i]).ToString(),
-                            new Vector2(equipmentItemStartPos.X, equipmentItemStartPos.Y + (equipmentItemSpacing * i)), tntColor);
+                            new Vector2(equipmentItemStartPos.X, equipmentItemStartPos.Y + (equipmentItemSpacing * i)), textColor);
                     }
 
                     spriteBatch.DrawString(Fonts.kooten, weaponSlotStructs[selectedWeaponSlot].name, new Vector2(selectGeneralPos.X, selectGeneralPos.Y + (35 * selectedWeaponSlot)), Color.Red);
@@ -708,16 +708,16 @@ namespace GameSetup
                         "Rof " + rofDisplay,
                         new Vector2(380, 480), Color.Yellow);
 
-                    Color cost = Color.Green;
+                    Color weaponCostColor = Color.Green;
 
                     if (PlayerEquipment.weaponCost[weaponSlotStructs[selectedWeaponSlot].availableWeapons[selectedWeapon]] * PlayerEquipment.weaponCostModifier[selectedWeaponSlot] [selectedWeapon]> Player.Players[0].money)
-                            cost = Color.Red;
+                            weaponCostColor = Color.Red;
 
                     // The price is shown only for weapons not yet bought. Bought ones show "Owned"
                     // at the same spot.
                     if(!weaponSlotStructs[selectedWeaponSlot].purchasedWeapons.Contains(selectedWeapon))
                         spriteBatch.DrawString(Fonts.kooten, (PlayerEquipment.weaponCost[weaponSlotStructs[selectedWeaponSlot].availableWeapons[selectedWeapon]] * PlayerEquipment.weaponCostModifier[selectedWeaponSlot] [selectedWeapon]).ToString(),
-                            costPosition, cost);
+                            costPosition, weaponCostColor);
                     else
                     {
                         ShowOwned(spriteBatch);

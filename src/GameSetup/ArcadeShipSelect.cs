@@ -134,13 +134,13 @@ namespace GameSetup
         /// Wraps at the top: with count 5, 0 goes to 4 and 3 goes to 2.
         /// </summary>
         private int SelectedUp(int selected, int count)
-        { return selected = selected == 0 ? count - 1 : --selected; }
+        { return selected == 0 ? count - 1 : --selected; }
 
         /// <summary>
         /// Wraps at the bottom: with count 5, 4 goes to 0 and 1 goes to 2.
         /// </summary>
         private int SelectedDown(int selected, int count)
-        { return selected = selected == count - 1 ? 0 : ++selected; }
+        { return selected == count - 1 ? 0 : ++selected; }
         public void Draw(CustomSpriteBatch spriteBatch, GameTime gameTime)
         {
             bgSprite.Draw(spriteBatch);

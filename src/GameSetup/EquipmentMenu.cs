@@ -510,11 +510,7 @@ namespace GameSetup
         /// </summary>
         private int SelectedUp(int selected, int count)
         {
-            int nextItem = 0;
-
-            nextItem = (selected == 0) ? count - 1 : --selected;
-
-            return nextItem;
+            return (selected == 0) ? count - 1 : --selected;
         }
 
         /// <summary>
@@ -522,11 +518,7 @@ namespace GameSetup
         /// </summary>
         private int SelectedDown(int selected, int count)
         {
-            int nextItem = 0;
-
-            nextItem = (selected == count - 1) ? 0 : ++selected;
-
-            return nextItem;
+            return (selected == count - 1) ? 0 : ++selected;
         }
 
         #endregion

@@ -164,7 +164,7 @@ namespace GameSetup
                 }
                   // GetName with an int returns the ShipSkins name for that value, so 1 gives
                   // "Loki".
-                  spriteBatch.DrawString(Fonts.kooten, Enum.GetName(typeof(PlayerEquipment.ShipSkins), i), new Vector2(380, 120 + i * equipmentItemSpacing), i == selectedShip ? Color.Yellow : c);
+                  spriteBatch.DrawString(Fonts.kooten, Enum.GetName(typeof(PlayerEquipment.ShipSkins), i), new Vector2(equipmentItemStartPos.X, equipmentItemStartPos.Y + i * equipmentItemSpacing), i == selectedShip ? Color.Yellow : c);
             }
 
             spriteBatch.Draw(ContentLoader.ship[selectedShip], new Vector2(360, 320), Color.White);

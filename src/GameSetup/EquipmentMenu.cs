@@ -620,7 +620,7 @@ namespace GameSetup
                         }
 
                         spriteBatch.DrawString(Fonts.kooten, weaponSlotStructs[i].name,
-                            new Vector2(selectGeneralPos.X, selectGeneralPos.Y + (35 * i)),
+                            new Vector2(selectGeneralPos.X, selectGeneralPos.Y + (equipmentItemSpacing * i)),
                             (selectedWeaponSlot == i) ? Color.Yellow : slotStatusColor);
                     }
 
@@ -680,7 +680,7 @@ namespace GameSetup
                             new Vector2(equipmentItemStartPos.X, equipmentItemStartPos.Y + (equipmentItemSpacing * i)), textColor);
                     }
 
-                    spriteBatch.DrawString(Fonts.kooten, weaponSlotStructs[selectedWeaponSlot].name, new Vector2(selectGeneralPos.X, selectGeneralPos.Y + (35 * selectedWeaponSlot)), Color.Red);
+                    spriteBatch.DrawString(Fonts.kooten, weaponSlotStructs[selectedWeaponSlot].name, new Vector2(selectGeneralPos.X, selectGeneralPos.Y + (equipmentItemSpacing * selectedWeaponSlot)), Color.Red);
 
                     //Weapon info
                     string rofDisplay = "";
@@ -769,7 +769,7 @@ namespace GameSetup
                         }
 
                         spriteBatch.DrawString(Fonts.kooten, ((PlayerEquipment.ShipEngine)i).ToString(), 
-                            new Vector2(equipmentItemStartPos.X, equipmentItemStartPos.Y  + (i * 35)), 
+                            new Vector2(equipmentItemStartPos.X, equipmentItemStartPos.Y  + (i * equipmentItemSpacing)), 
                             textColor);
                     }
 
@@ -787,7 +787,7 @@ namespace GameSetup
 
                     if (!playerEquipment.unlockedArmor[selectedArmor])
                     {
-                        spriteBatch.DrawString(Fonts.kooten, PlayerEquipment.armorCost[selectedArmor].ToString(), new Vector2(720, 480), armorCostColor);
+                        spriteBatch.DrawString(Fonts.kooten, PlayerEquipment.armorCost[selectedArmor].ToString(), costPosition, armorCostColor);
                     }
                     else
                     {
@@ -807,7 +807,7 @@ namespace GameSetup
 
                     // Redraws the main menu entry that opened this screen in red, so the player
                     // can see which section is open.
-                    spriteBatch.DrawString(Fonts.kooten, mainItems[selectedItem], new Vector2(selectGeneralPos.X, selectGeneralPos.Y + (35 * selectedItem)), Color.Red);
+                    spriteBatch.DrawString(Fonts.kooten, mainItems[selectedItem], new Vector2(selectGeneralPos.X, selectGeneralPos.Y + (equipmentItemSpacing * selectedItem)), Color.Red);
 
                     break;
 
@@ -845,7 +845,7 @@ namespace GameSetup
                         }
 
                         spriteBatch.DrawString(Fonts.kooten, ((PlayerEquipment.ShipShield)i).ToString(), 
-                            new Vector2(equipmentItemStartPos.X, equipmentItemStartPos.Y  + (i * 35)), 
+                            new Vector2(equipmentItemStartPos.X, equipmentItemStartPos.Y  + (i * equipmentItemSpacing)), 
                             textColor);
                     }
 
@@ -869,7 +869,7 @@ namespace GameSetup
 
                     if (!playerEquipment.unlockedShields[selectedShield])
                     {
-                        spriteBatch.DrawString(Fonts.kooten, PlayerEquipment.shieldCost[selectedShield].ToString(), new Vector2(720, 480), shieldCostColor);
+                        spriteBatch.DrawString(Fonts.kooten, PlayerEquipment.shieldCost[selectedShield].ToString(), costPosition, shieldCostColor);
                     }
                     else
                     {
@@ -884,7 +884,7 @@ namespace GameSetup
 
                     spriteBatch.DrawString(Fonts.kootenSmall, shieldDesc[selectedShield], new Vector2(85, 570), Color.White);
 
-                    spriteBatch.DrawString(Fonts.kooten, mainItems[selectedItem], new Vector2(selectGeneralPos.X, selectGeneralPos.Y + (35 * selectedItem)), Color.Red);
+                    spriteBatch.DrawString(Fonts.kooten, mainItems[selectedItem], new Vector2(selectGeneralPos.X, selectGeneralPos.Y + (equipmentItemSpacing * selectedItem)), Color.Red);
 
                     break;
 
@@ -904,7 +904,7 @@ namespace GameSetup
 
                         spriteBatch.DrawString(Fonts.kooten,
                             ((PlayerEquipment.ShipSkins)i).ToString(),
-                            new Vector2(equipmentItemStartPos.X, equipmentItemStartPos.Y + (35 * i)),
+                            new Vector2(equipmentItemStartPos.X, equipmentItemStartPos.Y + (equipmentItemSpacing * i)),
                             (i == selectedShip) ? Color.Yellow : shipTextColor);
                     }
 
@@ -937,7 +937,7 @@ namespace GameSetup
                     spriteBatch.DrawString(Fonts.kooten, "Health: " + shipHealth[selectedShip] + "    Speed: " + shipSpeed[selectedShip],
                         new Vector2(380, 480), Color.White);
 
-                     spriteBatch.DrawString(Fonts.kooten, mainItems[selectedItem], new Vector2(selectGeneralPos.X, selectGeneralPos.Y + (35 * selectedItem)), Color.Red);
+                     spriteBatch.DrawString(Fonts.kooten, mainItems[selectedItem], new Vector2(selectGeneralPos.X, selectGeneralPos.Y + (equipmentItemSpacing * selectedItem)), Color.Red);
 
                      if (ControllerManager.bJustPressed1)
                      {

@@ -148,7 +148,7 @@ namespace GameSetup
             Vector2 menuLocation = new Vector2(90, 200);
             Vector2 optionsLocation = new Vector2(720, 480);
 
-            Color c = Color.White;
+            Color shipTextColor = Color.White;
 
             // The ship stored in the equipment is drawn blue; the highlighted ship is drawn
             // yellow, which takes precedence.
@@ -156,26 +156,26 @@ namespace GameSetup
             {
                 if (playerEquipment.currentShip == i)
                 {
-                    c = Color.Blue;
+                    shipTextColor = Color.Blue;
                 }
                 else
                 {
-                    c = Color.White;
+                    shipTextColor = Color.White;
                 }
                   // GetName with an int returns the ShipSkins name for that value, so 1 gives
                   // "Loki".
-                  spriteBatch.DrawString(Fonts.kooten, Enum.GetName(typeof(PlayerEquipment.ShipSkins), i), new Vector2(equipmentItemStartPos.X, equipmentItemStartPos.Y + i * equipmentItemSpacing), i == selectedShip ? Color.Yellow : c);
+                  spriteBatch.DrawString(Fonts.kooten, Enum.GetName(typeof(PlayerEquipment.ShipSkins), i), new Vector2(equipmentItemStartPos.X, equipmentItemStartPos.Y + i * equipmentItemSpacing), i == selectedShip ? Color.Yellow : shipTextColor);
             }
 
             spriteBatch.Draw(ContentLoader.ship[selectedShip], new Vector2(360, 320), Color.White);
 
-            string[] texts = { "Our Newest Prototype \nShip Built With Cutting \nEdge Technology \nGood All Around", 
+            string[] descriptions = { "Our Newest Prototype \nShip Built With Cutting \nEdge Technology \nGood All Around", 
                                  "Light Fighter Captured \nDurring A Raid Of A \nPirate Encampment", 
                                  "Heavy Strike Fighter \nSmall In Size But Has \nA Nanotube Hull", 
                                  "Medium Intercepter \nFound Unmanned From \nUnknown Origins \nDurring A Scouting Patrol", 
                                  "No Information \nUnknown Origins" };
 
-            spriteBatch.DrawString(Fonts.kootenSmall, texts[selectedShip], new Vector2(85, 570), Color.White);
+            spriteBatch.DrawString(Fonts.kootenSmall, descriptions[selectedShip], new Vector2(85, 570), Color.White);
 
             // Indexed by ship alongside health: ship 2 shows Health 70 and Speed 6.
             string[] speeds = {"10", "14", "6", "8", "12"};

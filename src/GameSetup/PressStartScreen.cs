@@ -47,11 +47,10 @@ namespace GameSetup
         public void Update(GameTime gameTime)
         {
             timer += gameTime.ElapsedGameTime.TotalMilliseconds/1000;
-            bool p1a = ControllerManager.playerOneAvailable;
 
             // Controller detection only starts 0.2 seconds after the screen is created, and only
             // while no player one is chosen.
-            if (!p1a && timer > 0.2)
+            if (!ControllerManager.playerOneAvailable && timer > 0.2)
             {
                 ControllerManager.MainControllerSetup(gameTime);
             }

@@ -22,7 +22,7 @@ namespace GameSetup
         private Sprite overlaySprite, underlayerSprite;
 
         public SpriteFont largeFont;
-        Vector2 postition = new Vector2(0,0);
+        Vector2 position = new Vector2(0,0);
         Vector2 scale = new Vector2(1,1);
         Vector2 scaleModifier = new Vector2(1,1);
         Vector2 positionModifier = new Vector2(253,101);
@@ -33,7 +33,7 @@ namespace GameSetup
         double timer = 0;
         public PressStartScreen(ContentManager Content)
         {
-            overlaySprite = new Sprite(Content.Load<Texture2D>("MainMenu//SplashScreen"), postition);
+            overlaySprite = new Sprite(Content.Load<Texture2D>("MainMenu//SplashScreen"), position);
             largeFont = Fonts.kootenExtraLarge;
             
             startButton = new ButtonSprite(Buttons.Start, new Vector2(900, 680), Vector2.One);

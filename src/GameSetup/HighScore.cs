@@ -39,21 +39,21 @@ namespace GameSetup
                 while (streamReader.EndOfStream != true)
                 {
                     line = streamReader.ReadLine();
-                    string[] splitData1 = line.Split(' ');
-                    int indexNum = Convert.ToInt32(splitData1[1]);
+                    string[] headerWords = line.Split(' ');
+                    int indexNum = Convert.ToInt32(headerWords[1]);
 
                     line = streamReader.ReadLine();
 
                     string indexName = line;
                     line = streamReader.ReadLine();
-                    string[] splitData = line.Split(' ');
+                    string[] positionWords = line.Split(' ');
                     // A position line with fewer than three words is logged by name and skipped, and
                     // lastPos keeps its previous value.
-                    if (splitData.Length > 2)
+                    if (positionWords.Length > 2)
                     {
-                        x = Convert.ToInt32(splitData[0]);
-                        y = Convert.ToInt32(splitData[1]);
-                        Vector3 pos3 = new Vector3(x, y, Convert.ToInt32(splitData[2]));
+                        x = Convert.ToInt32(positionWords[0]);
+                        y = Convert.ToInt32(positionWords[1]);
+                        Vector3 pos3 = new Vector3(x, y, Convert.ToInt32(positionWords[2]));
                         lastPos = pos3;
                     }
                     else

@@ -53,8 +53,7 @@ namespace GameSetup
                     {
                         x = Convert.ToInt32(positionWords[0]);
                         y = Convert.ToInt32(positionWords[1]);
-                        Vector3 pos3 = new Vector3(x, y, Convert.ToInt32(positionWords[2]));
-                        lastPos = pos3;
+                        lastPos = new Vector3(x, y, Convert.ToInt32(positionWords[2]));
                     }
                     else
                     {

@@ -59,7 +59,7 @@ namespace GameSetup
 
             int YPadding = 75;
 
-            int YPadding2 = 75;
+            int extraGap = 75;
 
             SelColor = Color.Yellow;
 
@@ -71,11 +71,11 @@ namespace GameSetup
                 // is added.
                 if (i < 2)
                 {
-                    YPadding2 = 0;
+                    extraGap = 0;
                 }
                 else
                 {
-                    YPadding2 = 75;
+                    extraGap = 75;
                 }
 
                 // Stacks ten black copies, each one pixel further down and right, as a shadow
@@ -83,13 +83,13 @@ namespace GameSetup
                 for(int k=0;k<10;k++)
                 {
                 spriteBatch.DrawString(Fonts.kootenLarge, menuItems[i],
-                    new Vector2(textLocation.X + k + 1, textLocation.Y + k + 1 + (YPadding * i) + YPadding2), Color.Black);
+                    new Vector2(textLocation.X + k + 1, textLocation.Y + k + 1 + (YPadding * i) + extraGap), Color.Black);
 
                 }
 
 
                 spriteBatch.DrawString(Fonts.kootenLarge, menuItems[i],
-                    new Vector2(textLocation.X, textLocation.Y + (YPadding * i) + YPadding2), SelColor);
+                    new Vector2(textLocation.X, textLocation.Y + (YPadding * i) + extraGap), SelColor);
 
             }
 

@@ -31,7 +31,7 @@ namespace GameSetup
         /// Value text shown after each label; it is refreshed every Draw from the current Audio
         /// volumes.
         /// </summary>
-        string[] menuItems2 = new string[] { "", "", "" };
+        string[] menuValues = new string[] { "", "", "" };
         
         public static SpriteFont largeFont;
 
@@ -173,15 +173,15 @@ namespace GameSetup
             
             nonSelectedColor = Color.Green;
 
-            menuItems2[0] = Allure.Audio.musicVolume.ToString("0.0");
-            menuItems2[1] = Allure.Audio.effectsVolume.ToString("0.0");
+            menuValues[0] = Allure.Audio.musicVolume.ToString("0.0");
+            menuValues[1] = Allure.Audio.effectsVolume.ToString("0.0");
 
             for (int i = 0; i < menuItems.Count(); i++)
             {
 
                 
                 
-                spriteBatch.DrawString(i == selectedItem ? Fonts.kootenExtraLarge : Fonts.kootenLarge, menuItems[i] + " " + menuItems2[i],
+                spriteBatch.DrawString(i == selectedItem ? Fonts.kootenExtraLarge : Fonts.kootenLarge, menuItems[i] + " " + menuValues[i],
                     new Vector2(textLocation.X, textLocation.Y + (YPadding * i)), i == selectedItem ? SelColor : nonSelectedColor);
 
             }

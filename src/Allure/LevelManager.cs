@@ -615,7 +615,7 @@ namespace Allure
                 }
                 else
                 {
-                    item.Texture2 = ContentLoader.nebuleas[Config.random.Next(0, 20)];
+                    item.Texture = ContentLoader.nebuleas[Config.random.Next(0, 20)];
                     item.RotationRadians = Config.random.Next(0, 628) / 100f;
                     item.Scale = Config.random.Next(75, 400) / 100f;
                     item.Position = new Vector2(Config.random.Next(150, 1130), (int)-(item.size().Y / 2));

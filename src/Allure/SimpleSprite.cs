@@ -11,7 +11,7 @@ using Microsoft.Xna.Framework.Graphics;
 /// </summary>
 public class SimpleSprite
 {
-	public Texture2D Texture2;
+	public Texture2D Texture;
 	public Vector2 Position;
 	public float Scale;
 	public Color Tint;
@@ -29,7 +29,7 @@ public class SimpleSprite
 
 	public SimpleSprite(Texture2D texture, Vector2 position, float scale, Color tint, float layer)
 	{
-		this.Texture2 = texture;
+		this.Texture = texture;
 		this.Position = position;
 		this.Scale = scale;
 		this.Layer = layer;
@@ -43,9 +43,9 @@ public class SimpleSprite
 			(int)(texture.Height * scale)
 			);
 
-		this.Origin = new Vector2(Texture2.Width / 2, Texture2.Height /2);
+		this.Origin = new Vector2(Texture.Width / 2, Texture.Height /2);
 
-        this.source = new Rectangle(0, 0, Texture2.Width, Texture2.Height);
+        this.source = new Rectangle(0, 0, Texture.Width, Texture.Height);
     }
 
 	public SimpleSprite(Texture2D texture, Vector2 position)
@@ -81,7 +81,7 @@ public class SimpleSprite
 
     public virtual void Draw(CustomSpriteBatch spriteBatch)
 	{
-        spriteBatch.Draw(Texture2, new Rectangle((int)Position.X, (int)Position.Y, (int)size().X, (int)size().Y), new Rectangle?(this.source), this.Tint, this.RotationRadians, this.Origin, SpriteEffects.None, this.Layer);
+        spriteBatch.Draw(Texture, new Rectangle((int)Position.X, (int)Position.Y, (int)size().X, (int)size().Y), new Rectangle?(this.source), this.Tint, this.RotationRadians, this.Origin, SpriteEffects.None, this.Layer);
         if (Config.debug)
         {
             DrawCollisionRectangle(spriteBatch);
@@ -90,7 +90,7 @@ public class SimpleSprite
 
     public void DrawCollisionRectangle(CustomSpriteBatch spriteBatch)
     {
-        spriteBatch.Draw(ContentLoader.nullTexture, new Rectangle((int)(CollisionRectangle.X + Texture2.Width / 2 * Scale), (int)(CollisionRectangle.Y + Texture2.Height / 2 * Scale), CollisionRectangle.Width, CollisionRectangle.Height), new Rectangle?(CollisionRectangle), Color.White, 0f, new Vector2(Texture2.Width * Scale / 2f, Texture2.Height * Scale / 2f), SpriteEffects.None, 0f);
+        spriteBatch.Draw(ContentLoader.nullTexture, new Rectangle((int)(CollisionRectangle.X + Texture.Width / 2 * Scale), (int)(CollisionRectangle.Y + Texture.Height / 2 * Scale), CollisionRectangle.Width, CollisionRectangle.Height), new Rectangle?(CollisionRectangle), Color.White, 0f, new Vector2(Texture.Width * Scale / 2f, Texture.Height * Scale / 2f), SpriteEffects.None, 0f);
     }
 
     public virtual void Remove()
@@ -103,7 +103,7 @@ public class SimpleSprite
 	{
 		get
 		{
-			return new Rectangle((int)(this.Position.X - this.Origin.X * this.Scale), (int)(this.Position.Y - this.Origin.Y * this.Scale), (int)(this.Texture2.Width * this.Scale), (int)(this.Texture2.Height * this.Scale));
+			return new Rectangle((int)(this.Position.X - this.Origin.X * this.Scale), (int)(this.Position.Y - this.Origin.Y * this.Scale), (int)(this.Texture.Width * this.Scale), (int)(this.Texture.Height * this.Scale));
         }
     }
 

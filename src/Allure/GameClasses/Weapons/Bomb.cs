@@ -29,7 +29,7 @@ internal class Bomb : AnimatedSprite
 		{
 			if(Player.Players[0].bombTimer > 0)
 			{
-                Player.Players[0].bombTimer -= (float)gameTime.ElapsedGameTime.Milliseconds / 1000f;
+                Player.Players[0].bombTimer -= gameTime.ElapsedGameTime.Milliseconds / 1000f;
                 if (Player.Players[0].bombTimer < bombStartTime[3] && !bombs[3])
                 {
 

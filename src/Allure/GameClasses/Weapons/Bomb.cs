@@ -23,14 +23,14 @@ internal class Bomb : AnimatedSprite
 	public override void Update(GameTime gameTime)
 	{
 		float[] bombStartTime = new float[] { 0f, 0.6f, 1.2f, 1.8f };
-		bool[] bombs = new bool[4];
+		bool[] bombsStarted = new bool[4];
 		
 		if (Player.Players[0].bombStarted)
 		{
 			if(Player.Players[0].bombTimer > 0)
 			{
                 Player.Players[0].bombTimer -= gameTime.ElapsedGameTime.Milliseconds / 1000f;
-                if (Player.Players[0].bombTimer < bombStartTime[3] && !bombs[3])
+                if (Player.Players[0].bombTimer < bombStartTime[3] && !bombsStarted[3])
                 {
 
 

@@ -33,7 +33,7 @@ namespace Allure.MenuItem
         /// </summary>
         public virtual bool ClickedOn(int _mosX, int _mosY, bool _mouseClick, CustomSpriteBatch _spriteBatch)
         {
-            bool mouseOn = false;
+            bool clicked = false;
             Color color = Color.White;
 
             if (destRectangle.Contains(_mosX, _mosY))
@@ -41,7 +41,7 @@ namespace Allure.MenuItem
                 color = Color.AntiqueWhite;
                 if (_mouseClick)
                 {
-                    mouseOn = true;
+                    clicked = true;
                     color = Color.Red;
                 }
             }
@@ -51,7 +51,7 @@ namespace Allure.MenuItem
 
                 _spriteBatch.Draw(texture, destRectangle, sourceRectangle, color);
 
-            return mouseOn;
+            return clicked;
 
         }
         
